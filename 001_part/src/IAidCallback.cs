@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IAidCallback
+{
+    void CallbackAction(string iJsonParameters);
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class tutoCamTentRaycast : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		RaycastHit hit;
+		
+		Ray rayObj = Camera.mainCamera.ScreenPointToRay(new Vector3(0f,0f,0f));
+		
+		Vector3 RayDirection = transform.TransformDirection(Vector3.forward);
+		
+		if (Physics.Raycast(rayObj,out hit,Camera.mainCamera.farClipPlane))
+		{
+			if(hit.collider.gameObject.tag == "tutoCameraHantei")
+			{
+				
+				Debug.DrawRay(transform.position,rayObj.direction * hit.distance,Color.green,0.5f);
+				
+				Debug.Log("rayCastFooooo!");
+				
+			}
+			
+		}
+
+	}
+}

@@ -1,0 +1,38 @@
+/*
+ * While MovieSaiseiScript's static flag is set, loops this object's GUITexture through frames by
+ * game time, logging each index; once the index passes 98 it loads the remains_gameover scene.
+ */
+using UnityEngine;
+
+[System.Serializable]
+public class otosianaMovieTenmetu1 : MonoBehaviour {
+
+	public Texture2D[] frames;
+
+	public float framesPerSecond = 10f;
+	private MovieSaiseiScript csScript;
+	
+	public virtual void Start()
+{
+	}
+	
+	public virtual void Update()
+{
+		csScript = (MovieSaiseiScript) GetComponent("MovieSaiseiScript");
+		if(MovieSaiseiScript.otosianaMovieHyouziFlag){
+			var index = (int) (Time.time * framesPerSecond);
+			
+			index = index % frames.Length;
+			GetComponent<GUITexture>().texture = frames[index];
+			Debug.Log(index);
+			
+			if(index > 98){
+				Debug.Log("gameOver");
+				Application.LoadLevel("remains_gameover");
+			}
+		}
+	}
+
+	public virtual void Main(){
+	}
+}
