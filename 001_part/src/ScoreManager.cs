@@ -1,0 +1,70 @@
+/*
+ * Sends and loads the ranking scores through Kii Cloud for the logged-in user. sendScore puts this
+ * run's time, with the user's name, into the app bucket "scores" that the ranking screens read.
+ * The user's high score lives in the user's own bucket "highscore"; getHighScore loads it into a
+ * cache, and sendHighScore stores a non-null score there. With no logged-in user nothing is sent.
+ */
+using System;
+using UnityEngine;
+using KiiCorp.Cloud.Storage;
+
+public class ScoreManager {
+
+	private static string cachedHighScore;
+
+	public static void clearLocalScore()
+	{
+		cachedHighScore = null;
+	}
+
+	public static string getCachedHighScore()
+	{
+		return cachedHighScore;
+	}
+
+	public static void getHighScore()
+	{
+		KiiUser user = KiiUser.CurrentUser;
+		if (user == null) return;
+		KiiQuery query = new KiiQuery();
+		query.SortByAsc("score");
+		query.Limit = 1;
+		user.Bucket("highscore").Query(query, (KiiQueryResult<KiiObject> list, Exception e) => {
+			if (e != null) {
+				Debug.LogError("Failed to get the high score " + e.ToString());
+				return;
+			}
+			foreach (KiiObject obj in list) {
+				cachedHighScore = obj.GetString("score");
+			}
+		});
+	}
+
+	public static void sendHighScore(string score)
+	{
+		KiiUser user = KiiUser.CurrentUser;
+		if (user == null || score == null) return;
+		save(user.Bucket("highscore"), score, user.Username);
+	}
+
+	public static void sendScore(string score)
+	{
+		KiiUser user = KiiUser.CurrentUser;
+		if (user == null) return;
+		save(Kii.Bucket("scores"), score, user.Username);
+	}
+
+	private static void save(KiiBucket bucket, string score, string username)
+	{
+		KiiObject obj = bucket.NewKiiObject();
+		obj["score"] = score;
+		obj["username"] = username;
+		obj.Save((KiiObject saved, Exception e) => {
+			if (e != null) {
+				Debug.LogError("Failed to save the score " + e.ToString());
+				return;
+			}
+			Debug.Log("Score saved: " + score);
+		});
+	}
+}
