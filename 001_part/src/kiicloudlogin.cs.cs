@@ -542,10 +542,7 @@ public class KiiCloudLogin : MonoBehaviour
                             Aid.showDialog();
                             ScoreManager.clearLocalScore();
                             login();
-                            GUIHyouzi = false;
                             Debug.Log("login");
-                            loadGamenGUI.guiTexture.enabled = true;
-                            Application.LoadLevel ("remains_rankSystemRegistered");
                         }
                         else
                         {
