@@ -3,15 +3,21 @@ using Xunit;
 
 public class TitleTests : GameTest
 {
-    [Fact]
-    public void TapShowsMenuAndFirstButtonLoadsTutorialFourSecondsLater()
+    static (GameObject, AudioSource) Scene()
     {
         var title = Obj("title", "Untagged", typeof(Renderer), typeof(TitleKaitenScript));
-        var sound = Obj("titleClickSound", "Untagged", typeof(AudioSource));
-        sound.audio.clip = new AudioClip("click");
+        var sound = Obj("titleClickSound", "Untagged", typeof(AudioSource)).audio;
+        sound.clip = new AudioClip("click");
         Obj("remains_loadGamen", "Untagged", typeof(GUITexture)).guiTexture.enabled = false;
         Obj("titleLogo", "Untagged", typeof(titleLogo));
         Engine.Frame();
+        return (title, sound);
+    }
+
+    [Fact]
+    public void TapShowsMenuAndFirstButtonLoadsTutorialFourSecondsLater()
+    {
+        var (title, sound) = Scene();
         TouchFrame(Finger(400, 600, TouchPhase.Began));
         Engine.Run(0.3f);
         Assert.False(title.renderer.enabled);
@@ -19,10 +25,47 @@ public class TitleTests : GameTest
         Engine.ClickAt(0);
         Engine.Frame();
         Assert.True(GameObject.Find("remains_loadGamen").guiTexture.enabled);
-        Assert.Equal(2, sound.audio.playedClips.Count);
+        Assert.Equal(2, sound.playedClips.Count);
         Engine.Run(3.9f);
         Assert.Equal("", Application.loadedLevelName);
         Engine.Run(0.2f);
         Assert.Equal("remains_tutorial1", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void SecondTapIsIgnoredAndSecondButtonLoadsRankingAfterFourSeconds()
+    {
+        var (_, sound) = Scene();
+        TouchFrame(Finger(400, 600, TouchPhase.Began));
+        TouchFrame(Finger(400, 600, TouchPhase.Began));
+        Engine.Run(0.5f);
+        Assert.Single(sound.playedClips);
+        Engine.ClickAt(1);
+        Engine.Frame();
+        Engine.Frame();
+        Assert.Empty(Engine.Shown);
+        Assert.True(GameObject.Find("remains_loadGamen").guiTexture.enabled);
+        Assert.Equal(2, sound.playedClips.Count);
+        Engine.Run(3.9f);
+        Assert.Equal("", Application.loadedLevelName);
+        Engine.Run(0.2f);
+        Assert.Equal("remains_titleKaraRankingKakunin", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void TitleSpinsAndLogoStepsThroughItsFrames()
+    {
+        var title = Obj("title", "Untagged", typeof(TitleKaitenScript));
+        var logo = Obj("logo", "Untagged", typeof(GUITexture), typeof(logoMoziTenmetu1));
+        var f = new[] { new Texture2D("a"), new Texture2D("b"), new Texture2D("c") };
+        logo.GetComponent<logoMoziTenmetu1>().frames = f;
+        Engine.Run(0.05f);
+        foreach (var i in new[] { 0, 1, 2, 0 })
+        {
+            Assert.Same(f[i], logo.guiTexture.texture);
+            Engine.Run(0.1f);
+        }
+        Engine.Run(1.55f);
+        Assert.InRange(title.transform.eulerAngles.z, 1.95f, 2.05f);
     }
 }
