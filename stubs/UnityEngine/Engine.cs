@@ -171,9 +171,7 @@ namespace UnityEngine
             var key = (target.GetType(), name);
             if (!methods.TryGetValue(key, out var method))
             {
-                method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
-                    null, args.Select(a => a.GetType()).ToArray(), null)
-                    ?? target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                         .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
                 methods[key] = method;
             }
