@@ -45,7 +45,10 @@ public class Play1Tests : GameTest
         Assert.Equal(("0010", 2), (On(g), tutorialManager.tutorialDankai));
         TouchFrame(Finger(600, 600, TouchPhase.Ended));
         Assert.Equal(("0001", 3), (On(g), tutorialManager.tutorialDankai));
-        for (int i = 0; i < 4; i++) { Engine.SetTouches(Finger(600, 600, TouchPhase.Ended)); Engine.Frame(1f); }
+        TouchFrame(Finger(600, 600, TouchPhase.Ended));
+        Engine.Run(3.8f);
+        Assert.Equal(("0001", 3), (On(g), tutorialManager.tutorialDankai));
+        Engine.Run(0.3f);
         Assert.Equal(("0000", 4), (On(g), tutorialManager.tutorialDankai));
         Assert.DoesNotContain(Engine.Logs, l => l.StartsWith("Error:"));
     }

@@ -182,23 +182,24 @@ public class Play2Traps : GameTest
     }
 
     [Theory]
-    [InlineData("tetuyariTrap.tetuyariTrapFlag", "remains_tetuyariTrap", false, true)]
-    [InlineData("yumiyaTrapGameover.yumiyaTrapFlag", "remains_yumiyaTrap", false, true)]
-    [InlineData("FallDeath.kabeotoshiFallDeathFlag", "remains_kabeotoshiTrap", true, false)]
-    [InlineData("TuuroOnoTrap.tuuroOnoTrapFlag", "remains_tuuroOnoTrap", false, false)]
-    [InlineData("FallDeath.doorOnoTrapFallDeathFlag", "remains_doorOnoTrap", true, false)]
-    [InlineData("doorOnoGameOver.doorOnoTrapGameOverFlag1", "remains_doorOnoTrap", false, true)]
-    [InlineData("FallDeath.goalMapFallDeathFlag", "remains_doorOnoTrap", false, false)]
-    [InlineData("hitugiTenzyouDeath.hitugiTenzyouDeathFlag", "remains_hitugiHeya", true, false)]
-    [InlineData("Yari_Hantei.MoyouAwaseTetuyariDeathFlag", "remains_moyouawaseTutorial", true, true)]
-    [InlineData("Ball_Death.moyouAwaseBallTenzyouDeathFlag", "remains_moyouawaseTutorial", true, false)]
-    [InlineData("FallDeath.GenwakuDeathPlaneFlag", "remains_gaikotuGenwakuMap", true, false)]
-    [InlineData("GaikotuAI_Script.gaikotuNiKorosaretaFlag", "remains_gaikotuGenwakuMap", true, true)]
-    public void TouchOnGameOverReloadsTheStageOfTheFlag(string flag, string stage, bool clears, bool cam)
+    [InlineData("tetuyariTrap.tetuyariTrapFlag", "remains_tetuyariTrap", true)]
+    [InlineData("yumiyaTrapGameover.yumiyaTrapFlag", "remains_yumiyaTrap", true)]
+    [InlineData("FallDeath.kabeotoshiFallDeathFlag", "remains_kabeotoshiTrap", false)]
+    [InlineData("TuuroOnoTrap.tuuroOnoTrapFlag", "remains_tuuroOnoTrap", false)]
+    [InlineData("FallDeath.doorOnoTrapFallDeathFlag", "remains_doorOnoTrap", false)]
+    [InlineData("doorOnoGameOver.doorOnoTrapGameOverFlag1", "remains_doorOnoTrap", true)]
+    [InlineData("FallDeath.goalMapFallDeathFlag", "remains_doorOnoTrap", false)]
+    [InlineData("hitugiTenzyouDeath.hitugiTenzyouDeathFlag", "remains_hitugiHeya", false)]
+    [InlineData("Yari_Hantei.MoyouAwaseTetuyariDeathFlag", "remains_moyouawaseTutorial", true)]
+    [InlineData("Ball_Death.moyouAwaseBallTenzyouDeathFlag", "remains_moyouawaseTutorial", false)]
+    [InlineData("FallDeath.GenwakuDeathPlaneFlag", "remains_gaikotuGenwakuMap", false)]
+    [InlineData("GaikotuAI_Script.gaikotuNiKorosaretaFlag", "remains_gaikotuGenwakuMap", true)]
+    public void TouchOnGameOverReloadsTheStageOfTheFlagAndClearsIt(string flag, string stage, bool cam)
     {
         F(flag).SetValue(null, true);
         deathCamera.DeathCameraKirikae = gameover_escape.GameOverEscapeFlag = doorOnoTrap.pushedEkeyFlag = true;
         doorOnoTrapSadouArea.doorOnoTrapSadouFlag = tetuyariSound1Script.tetuyariSoundOnceFlag = playerTakaraHakken.kakusimonTouchSadouFlag = true;
+        yumiyaTrapSound.yumiyaSoundOnceFlag = true;
         deathCamera.deadBodyCreateFlag = false;
         var load = Obj("remains_loadGamen", "Untagged", typeof(GUITexture)).guiTexture;
         load.enabled = false;
@@ -208,12 +209,46 @@ public class Play2Traps : GameTest
         TouchFrame(Finger(400, 600, TouchPhase.Began));
         Assert.Equal(stage, Level);
         Assert.True(load.enabled);
-        Assert.Equal(!clears, (bool)F(flag).GetValue(null));
+        Assert.False((bool)F(flag).GetValue(null));
         Assert.Equal(cam, deathCamera.deadBodyCreateFlag);
         Assert.Equal(!cam, deathCamera.DeathCameraKirikae);
         Assert.Equal(!cam, gameover_escape.GameOverEscapeFlag);
         Assert.False(doorOnoTrap.pushedEkeyFlag || doorOnoTrapSadouArea.doorOnoTrapSadouFlag || tetuyariSound1Script.tetuyariSoundOnceFlag);
+        Assert.False(yumiyaTrapSound.yumiyaSoundOnceFlag);
         Assert.Equal(stage != "remains_hitugiHeya", playerTakaraHakken.kakusimonTouchSadouFlag);
+    }
+
+    static string Restart()
+    {
+        Obj("remains_loadGamen", "Untagged", typeof(GUITexture));
+        Obj("escape", "Untagged", typeof(gameover_escape));
+        Engine.Frame();
+        TouchFrame(Finger(400, 600, TouchPhase.Began));
+        return Level;
+    }
+
+    [Fact]
+    public void ThreeDeathsInARowEachRestartTheirOwnStageAndTheSpearStageReloadsStill()
+    {
+        var fpc = Cams();
+        fpc.AddComponent<tetuyariTrapGameover>();
+        var sad = Obj("sadou", "Untagged", typeof(tetuyariTrapSadou));
+        Engine.Frame();
+        Engine.Trigger(sad, fpc);
+        Engine.Hit(fpc, Obj("spear", "tetuyariTrap"), Vector3.forward);
+        Engine.Run(3.1f);
+        Assert.Equal("remains_gameover", Level);
+        Assert.Equal("remains_tetuyariTrap", Restart());
+        var trap = Obj("tetuyari", "Untagged", typeof(Animation), typeof(tetuyariTrap)).animation;
+        var ts = Obj("ts", "Untagged", typeof(AudioSource), typeof(tetuyariSound1Script));
+        Engine.Run(0.5f);
+        Assert.Empty(trap.played);
+        Assert.Empty(ts.audio.playedClips);
+        Engine.Hit(Obj("p", "Player", typeof(TuuroOnoTrap)), Obj("axe", "tuuroOnoTrap"), Vector3.forward); Engine.Frame();
+        Assert.Equal("remains_tuuroOnoTrap", Restart());
+        Engine.Hit(Obj("p", "Player", typeof(FallDeath)), Obj("plane", "gameover_plane"), Vector3.forward); Engine.Frame();
+        Assert.Equal("remains_kabeotoshiTrap", Restart());
+        NoError();
     }
 
     // ---- J11 axe door ----

@@ -2,9 +2,9 @@
  * Runs on the game-over screen and turns a touch into a restart of the stage where the player
  * died. Each death script raises its own static flag before loading the game-over scene. This
  * Update reads those flags in a fixed order and, for each one that is true, shows the loading
- * texture and loads the matching stage. Some branches also clear their flag or reset deathCamera's
- * statics, while the others leave their flag set. If several flags are true in one frame, every
- * matching branch runs and calls LoadLevel in turn.
+ * texture and loads the matching stage. Each branch also clears its flag, and some reset
+ * deathCamera's statics. If several flags are true in one frame, every matching branch runs and
+ * calls LoadLevel in turn.
  */
 using UnityEngine;
 
@@ -38,20 +38,20 @@ public class gameover_escape : MonoBehaviour {
             if (gameOverTouchbool == true)
             {
                 Debug.Log("gameover_escape");
-                // The flags of doorOnoTrap, doorOnoTrapSadouArea and tetuyariSound1Script are
-                // cleared on every restart, whichever stage is chosen.
+                // The flags of doorOnoTrap, doorOnoTrapSadouArea, tetuyariSound1Script and
+                // yumiyaTrapSound are cleared on every restart, whichever stage is chosen.
                 doorOnoTrap.pushedEkeyFlag = false;
                 doorOnoTrapSadouArea.doorOnoTrapSadouFlag = false;
                 tetuyariSound1Script.tetuyariSoundOnceFlag = false;
+                yumiyaTrapSound.yumiyaSoundOnceFlag = false;
                 if (tetuyariTrap.tetuyariTrapFlag == true)
                 {
                     loadGamenGUI.guiTexture.enabled = true;
                     Application.LoadLevel("remains_tetuyariTrap");
                     // Sets deadBodyCreateFlag and clears DeathCameraKirikae on deathCamera.
-                    // tetuyariTrapFlag itself is not cleared in this file, so it stays true as far
-                    // as this code goes.
                     deathCamera.deadBodyCreateFlag = true;
                     deathCamera.DeathCameraKirikae = false;
+                    tetuyariTrap.tetuyariTrapFlag = false;
                     GameOverEscapeFlag = false;
                 }
                 if (yumiyaTrapGameover.yumiyaTrapFlag == true)
@@ -60,20 +60,20 @@ public class gameover_escape : MonoBehaviour {
                     Application.LoadLevel("remains_yumiyaTrap");
                     deathCamera.deadBodyCreateFlag = true;
                     deathCamera.DeathCameraKirikae = false;
+                    yumiyaTrapGameover.yumiyaTrapFlag = false;
                     GameOverEscapeFlag = false;
                 }
                 if (FallDeath.kabeotoshiFallDeathFlag == true)
                 {
                     loadGamenGUI.guiTexture.enabled = true;
-                    // This branch clears its own flag before LoadLevel, unlike the tetuyari and
-                    // yumiya branches.
                     FallDeath.kabeotoshiFallDeathFlag = false;
                     Application.LoadLevel("remains_kabeotoshiTrap");
                 }
-                // tuuroOnoTrapFlag is left set, and this branch does not touch deathCamera.
+                // This branch does not touch deathCamera.
                 if (TuuroOnoTrap.tuuroOnoTrapFlag == true)
                 {
                     loadGamenGUI.guiTexture.enabled = true;
+                    TuuroOnoTrap.tuuroOnoTrapFlag = false;
                     Application.LoadLevel("remains_tuuroOnoTrap");
                 }
 
@@ -89,14 +89,15 @@ public class gameover_escape : MonoBehaviour {
                     Application.LoadLevel("remains_doorOnoTrap");
                     deathCamera.deadBodyCreateFlag = true;
                     deathCamera.DeathCameraKirikae = false;
+                    doorOnoGameOver.doorOnoTrapGameOverFlag1 = false;
                     GameOverEscapeFlag = false;
                 }
 
-                // A fall in the goal map also reloads remains_doorOnoTrap. goalMapFallDeathFlag is
-                // not cleared here.
+                // A fall in the goal map also reloads remains_doorOnoTrap.
                 if (FallDeath.goalMapFallDeathFlag == true)
                 {
                     loadGamenGUI.guiTexture.enabled = true;
+                    FallDeath.goalMapFallDeathFlag = false;
                     Application.LoadLevel("remains_doorOnoTrap");
                 }
 

@@ -21,6 +21,16 @@ public class tutoCameraSetumei : MonoBehaviour {
 	}
     public void tutoCameraSetumeiTexUnHyouzi(){
 	
+		if(!paused){
+	    			timer -= Time.deltaTime;
+	
+	    			if(timer <= 0f){
+		   				timer = 0f;
+		   				paused = true;
+						guiTexture.enabled = false;
+						tutorialManager.tutorialDankai = 4;
+	    			}
+		}
 		if(Input.touchCount <= 0) return;
 		
 		Touch t= Input.GetTouch(0);
@@ -37,16 +47,6 @@ public class tutoCameraSetumei : MonoBehaviour {
 			{			
 				//タッチ
 			    paused = false;
-	   			if(paused) return;
-	
-	    			timer -= Time.deltaTime;
-	
-	    			if(timer <= 0f){
-		   				timer = 0f;
-		   				paused = true;
-						guiTexture.enabled = false;
-						tutorialManager.tutorialDankai = 4;
-	    			}
 		   	 }
 		}
 	}
