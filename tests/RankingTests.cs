@@ -203,22 +203,31 @@ public class RankingTests : GameTest
         Assert.True(KiiCloudLogin.KiiCloudLoginScore_ikkaidake);
     }
 
-    [Fact]
-    public void RegisteredOkSendsHighScoreAndTimeThenReturnsToLogin()
+    void Run(string time)
     {
-        User("kenji", "secret");
-        Save(KiiUser.CurrentUser.Bucket("highscore"), "0,59,00");
-        Login();
+        KiiCloudLogin.KiiCloudLoginScore_ikkaidake = true; // a new run: the title button clears the once flag
+        Login(time);
         Press("login", "kenji", "secret");
         Scene<RankSystemRegistered>();
         Engine.Frame();
         Assert.Contains("<size=35>ok! Send Score!</size>", Engine.Shown);
         Press("OK");
+    }
+
+    [Fact]
+    public void RegisteredOkSendsHighScoreAndTimeThenReturnsToLogin()
+    {
+        User("kenji", "secret");
+        Run("2,00,05");
         var sent = Assert.Single(KiiServer.Objects("scores"));
-        Assert.Equal(("1.05.43", "kenji"), (sent.GetString("score"), sent.GetString("username")));
-        Assert.Equal(new[] { "0,59,00", "0,59,00" }, KiiServer.Objects("user/kenji/highscore").Select(o => o.GetString("score")));
+        Assert.Equal(("02.00.05", "kenji"), (sent.GetString("score"), sent.GetString("username")));
+        Assert.Equal(new[] { "02.00.05" }, KiiServer.Objects("user/kenji/highscore").Select(o => o.GetString("score")));
         Assert.True(load.enabled);
         Assert.Equal("remains_rankSystemLogin", Application.loadedLevelName);
+        Run("12,40,05");
+        Assert.Equal(new[] { "02.00.05" }, KiiServer.Objects("user/kenji/highscore").Select(o => o.GetString("score")).Distinct());
+        Login();
+        Assert.Equal(new[] { "1. 02.00.05 kenji", "2. 12.40.05 kenji" }, Rows());
         NoErrors();
     }
 

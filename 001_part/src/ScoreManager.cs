@@ -1,8 +1,9 @@
 /*
  * Sends and loads the ranking scores through Kii Cloud for the logged-in user. sendScore puts this
  * run's time, with the user's name, into the app bucket "scores" that the ranking screens read.
- * The user's high score lives in the user's own bucket "highscore"; getHighScore loads it into a
- * cache, and sendHighScore stores a non-null score there. With no logged-in user nothing is sent.
+ * The user's high score lives in the user's own bucket "highscore"; getHighScore caches the better
+ * of the stored one and this run's time, and sendHighScore stores a non-null score there. With no
+ * logged-in user nothing is sent. Times are stored as text that sorts as the time does.
  */
 using System;
 using UnityEngine;
@@ -26,6 +27,7 @@ public class ScoreManager {
 	{
 		KiiUser user = KiiUser.CurrentUser;
 		if (user == null) return;
+		cachedHighScore = toRankingTime(KiiCloudLogin.hyouziyouKiiGameCurrentTime);
 		KiiQuery query = new KiiQuery();
 		query.SortByAsc("score");
 		query.Limit = 1;
@@ -35,7 +37,8 @@ public class ScoreManager {
 				return;
 			}
 			foreach (KiiObject obj in list) {
-				cachedHighScore = obj.GetString("score");
+				string stored = toRankingTime(obj.GetString("score"));
+				if (cachedHighScore == null || string.CompareOrdinal(stored, cachedHighScore) < 0) cachedHighScore = stored;
 			}
 		});
 	}
@@ -57,7 +60,7 @@ public class ScoreManager {
 	private static void save(KiiBucket bucket, string score, string username)
 	{
 		KiiObject obj = bucket.NewKiiObject();
-		obj["score"] = score;
+		obj["score"] = toRankingTime(score);
 		obj["username"] = username;
 		obj.Save((KiiObject saved, Exception e) => {
 			if (e != null) {
@@ -66,5 +69,14 @@ public class ScoreManager {
 			}
 			Debug.Log("Score saved: " + score);
 		});
+	}
+
+	// "4.05.43" -> "04.05.43", "1.02.03.45" -> "62.03.45": minutes as two digits, hours folded in.
+	private static string toRankingTime(string time)
+	{
+		if (time == null) return null;
+		string[] f = time.Replace(",", ".").Split('.');
+		int minutes = int.Parse(f[f.Length - 3]) + (f.Length > 3 ? int.Parse(f[0]) * 60 : 0);
+		return minutes.ToString("00") + "." + f[f.Length - 2] + "." + f[f.Length - 1];
 	}
 }
