@@ -428,17 +428,18 @@ public class Play3Tests : GameTest
     }
 
     // J21
-    GameObject GoalMap()
+    GameObject GoalMap(bool rollOnCredits = false)
     {
         f = new[] { "mobileJoystick", "moveOutline", "First Person Controller", "gameEndCamera", "goalMap_boat", "endTex", "StaffRoll1", "goalMap_boat_idou" }
-            .ToDictionary(n => n, n => Obj(n));
-        Set("StaffRoll1", 0, -13.52f, 0);
+            .Where(n => !rollOnCredits || n != "StaffRoll1").ToDictionary(n => n, n => Obj(n));
         load = O("remains_loadGamen", typeof(GUITexture)).guiTexture;
         load.enabled = false;
         var w = O("watch", typeof(GUIText), typeof(Stopwatch));
         w.GetComponent<Stopwatch>().timeText = w.guiText;
-        O("roll", typeof(StaffRoll));
+        if (!rollOnCredits) O("roll", typeof(StaffRoll));
         var end = O("end", typeof(gameGoal_boatEnd), typeof(gameGoalGamen));
+        if (rollOnCredits) f["StaffRoll1"] = O("StaffRoll1", typeof(StaffRoll));
+        Set("StaffRoll1", 0, -13.52f, 0);
         Frame();
         return end;
     }
@@ -471,6 +472,21 @@ public class Play3Tests : GameTest
         Assert.InRange(P("goalMap_boat_idou").z, -2.9f, -2.7f);
         Assert.Equal("remains_goalMap", Application.loadedLevelName);
         Run(0.2f);
+        Assert.True(load.enabled);
+        Assert.Equal("remains_rankSystemTitle", Application.loadedLevelName);
+        NoError();
+    }
+
+    [Fact]
+    public void CreditsHiddenBeforeTheirStartScrollOnceTheBoatArrives()
+    {
+        var end = GoalMap(true);
+        Run(0.5f);
+        Trigger(end, Obj("boat", "goalBoat"));
+        Run(0.5f);
+        Assert.InRange(P("StaffRoll1").y, -13.3f, -13.2f);
+        Assert.Equal("", Application.loadedLevelName);
+        Run(0.6f);
         Assert.True(load.enabled);
         Assert.Equal("remains_rankSystemTitle", Application.loadedLevelName);
         NoError();
