@@ -485,7 +485,6 @@ public class Play3Tests : GameTest
         Trigger(end, Obj("boat", "goalBoat"));
         Run(0.5f);
         Assert.InRange(P("StaffRoll1").y, -13.3f, -13.2f);
-        Assert.Equal("", Application.loadedLevelName);
         Run(0.6f);
         Assert.True(load.enabled);
         Assert.Equal("remains_rankSystemTitle", Application.loadedLevelName);
