@@ -14,6 +14,17 @@ public class TitleTests : GameTest
         return (title, sound);
     }
 
+    /// <summary>After a menu button: the loading texture and the second click sound, then the level 4 s later.</summary>
+    static void LoadsFourSecondsLater(AudioSource sound, string level)
+    {
+        Assert.True(GameObject.Find("remains_loadGamen").guiTexture.enabled);
+        Assert.Equal(2, sound.playedClips.Count);
+        Engine.Run(3.9f);
+        Assert.Equal("", Application.loadedLevelName);
+        Engine.Run(0.2f);
+        Assert.Equal(level, Application.loadedLevelName);
+    }
+
     [Fact]
     public void TapShowsMenuAndFirstButtonLoadsTutorialFourSecondsLater()
     {
@@ -24,12 +35,7 @@ public class TitleTests : GameTest
         Assert.Equal(2, Engine.Shown.Count);
         Engine.ClickAt(0);
         Engine.Frame();
-        Assert.True(GameObject.Find("remains_loadGamen").guiTexture.enabled);
-        Assert.Equal(2, sound.playedClips.Count);
-        Engine.Run(3.9f);
-        Assert.Equal("", Application.loadedLevelName);
-        Engine.Run(0.2f);
-        Assert.Equal("remains_tutorial1", Application.loadedLevelName);
+        LoadsFourSecondsLater(sound, "remains_tutorial1");
     }
 
     [Fact]
@@ -44,12 +50,7 @@ public class TitleTests : GameTest
         Engine.Frame();
         Engine.Frame();
         Assert.Empty(Engine.Shown);
-        Assert.True(GameObject.Find("remains_loadGamen").guiTexture.enabled);
-        Assert.Equal(2, sound.playedClips.Count);
-        Engine.Run(3.9f);
-        Assert.Equal("", Application.loadedLevelName);
-        Engine.Run(0.2f);
-        Assert.Equal("remains_titleKaraRankingKakunin", Application.loadedLevelName);
+        LoadsFourSecondsLater(sound, "remains_titleKaraRankingKakunin");
     }
 
     [Fact]

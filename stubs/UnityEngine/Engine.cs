@@ -110,9 +110,9 @@ namespace UnityEngine
             Time.deltaTime = delta * Time.timeScale;
             time += Time.deltaTime;
             foreach (var b in Behaviours())
-                if (!b.started && Active(b)) { b.started = true; Call(b, "Start"); }
+                if (!b.started) { b.started = true; Call(b, "Start"); }
             foreach (var b in Behaviours())
-                if (b.started && Active(b)) Call(b, "Update");
+                if (b.started) Call(b, "Update");
             foreach (var due in invokes.Where(i => i.due <= time).OrderBy(i => i.due).ThenBy(i => i.order).ToList())
             {
                 invokes.Remove(due);
@@ -121,7 +121,7 @@ namespace UnityEngine
             }
             GuiPass.Begin();
             foreach (var b in Behaviours())
-                if (b.started && Active(b)) { GUI.enabled = true; Call(b, "OnGUI"); }
+                if (b.started) { GUI.enabled = true; Call(b, "OnGUI"); }
             GuiPass.End();
             Input.Clear(false);
             foreach (var d in destroys.Where(d => d.due <= time).ToList())
@@ -139,10 +139,10 @@ namespace UnityEngine
             objects.RemoveAll(g => g.destroyed);
         }
 
-        static List<MonoBehaviour> Behaviours() => Live.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(Active).ToList();
-
-        /// <summary>Checked again at each call: an earlier call in the frame may have hidden, disabled or destroyed it.</summary>
-        static bool Active(MonoBehaviour b) => b.enabled && !b.destroyed && !b.gameObject.destroyed && b.gameObject.activeSelf;
+        /// <summary>The scripts as the frame began, each checked when its turn comes: an earlier call in
+        /// the frame may have hidden, disabled or destroyed it.</summary>
+        static IEnumerable<MonoBehaviour> Behaviours() => Live.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList()
+            .Where(b => b.enabled && !b.destroyed && !b.gameObject.destroyed && b.gameObject.activeSelf);
 
         // ---- the engine's side -------------------------------------------------------------
 
