@@ -8,7 +8,7 @@ public class Play1Tests : GameTest
     static Touch T(float x, float y, TouchPhase p, int id = 0, float dx = 0, float dy = 0) =>
         new Touch { fingerId = id, position = new Vector2(x, y), phase = p, deltaPosition = new Vector2(dx, dy) };
 
-    // J2: the four hints, the joystick marker, and the camera ray from (0,100,0) at the screen's corner
+    // J2: the four hints, the joystick marker, and the camera ray from (0,100,0) through the screen's centre
     static GameObject[] Tuto(string tentTag = "tutoCameraHantei")
     {
         var g = new[] { "tutorialHidariyubiTex", "tutorialJoystick", "tutorialMigiyubiTex", "tutoCameraSetumei" }
@@ -18,7 +18,7 @@ public class Play1Tests : GameTest
         Obj("manager", "Untagged", typeof(tutorialManager));
         Obj("cam", "MainCamera", typeof(Camera), typeof(tutoCamTentRaycast)).transform.position = new Vector3(0, 100, 0);
         var tent = Obj("tent", tentTag, typeof(Collider)).transform;
-        tent.position = new Vector3(-3.6f, 94.2f, 10);
+        tent.position = new Vector3(0, 100, 10);
         tent.localScale = new Vector3(2, 2, 2);
         return g;
     }
@@ -99,6 +99,9 @@ public class Play1Tests : GameTest
         Assert.True(MouseLook.rotatonYrightTouchFlag);
         for (int i = 0; i < 3; i++) TouchFrame(T(660, 600, TouchPhase.Moved, 1, 60));
         Assert.InRange(cc.transform.eulerAngles.y, 5f, 45f);
+        float turned = c.rotationX;
+        TouchFrame(T(660, 600, TouchPhase.Stationary, 1));
+        Assert.Equal(turned, c.rotationX);
         TouchFrame(T(660, 600, TouchPhase.Ended, 1));
         Assert.False(MouseLook.rotatonYrightTouchFlag);
         cc.isGrounded = true;

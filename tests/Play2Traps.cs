@@ -306,6 +306,10 @@ public class Play2Traps : GameTest
         Engine.Trigger(p, area); Engine.Run(0.1f);
         Assert.Single(axe.played);
         Assert.False(icon.enabled);
+        Application.LoadLevel("remains_doorOnoTrap"); Engine.Frame();
+        (p, area, _, axe) = AxeDoor();
+        Engine.Frame(); Engine.Trigger(p, area); Engine.Run(0.1f);
+        Assert.Single(axe.played);
         Obj("slow", "Untagged", typeof(TimeSlowMotion));
         Engine.Frame(); Engine.Frame();
         Assert.Equal(1 / 120f, Time.deltaTime, 5);
@@ -351,6 +355,12 @@ public class Play2Traps : GameTest
         Engine.Trigger(y, Obj("Yari_In_Hantei")); Engine.Frame();
         Assert.True(y.transform.position.x < -13.1f);
         Assert.Equal("out in out", string.Join(" ", y.audio.playedClips.Select(c => c.name)));
+        Application.LoadLevel("remains_moyouawaseTutorial"); Engine.Frame();
+        door = Obj("Yari_Door", "Untagged", typeof(AudioSource));
+        Obj("Yari_Switch_Tri", "Untagged", typeof(Yari_Switch));
+        y = Obj("yari", "Untagged", typeof(AudioSource), typeof(Yari_Out));
+        Engine.Run(1f);
+        Assert.Equal(Vector3.zero, door.transform.position + y.transform.position);
         NoError();
     }
 

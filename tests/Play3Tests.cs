@@ -42,7 +42,7 @@ public class Play3Tests : GameTest
         for (int i = 0; i < 3; i++)
             for (int k = 0; k < n[i]; k++) { Trigger(g[i + 3], pl); Frame(); }
         Run(1.2f);
-        for (int i = 0; i < 3; i++) Assert.Equal(119 * n[i] % 360, g[i].transform.eulerAngles.y, 1);
+        for (int i = 0; i < 3; i++) Assert.Equal(120 * n[i] % 360, g[i].transform.eulerAngles.y, 1);
     }
 
     [Fact]
@@ -325,6 +325,7 @@ public class Play3Tests : GameTest
     public void PitfallMovieShowsPlaysMusicOnceAndEndsAfterFrame98()
     {
         var m = Movie(100);
+        Run(1.9f);
         Trigger(O("pit", typeof(MovieSaiseiScript)), Obj("p", "Player"));
         Run(2 / 60f);
         Assert.True(m.guiTexture.enabled);
@@ -348,9 +349,9 @@ public class Play3Tests : GameTest
         Assert.Null(Tex(m));
         Assert.Empty(AudioController.playedMusic);
         Trigger(pit, Obj("p", "Player"));
-        Run(2.2f);
+        Run(2.25f);
         Assert.Single(AudioController.playedMusic);
-        Assert.Equal("f" + (int)(Time.time * 50) % 10, Tex(m));
+        Assert.Equal("f2", Tex(m));
         Assert.Equal("", Application.loadedLevelName);
     }
 

@@ -20,7 +20,7 @@ public class MoyouAwase1 : MonoBehaviour
         Vector3 angles = transform.eulerAngles;
 
         Vector3 angles1 = transform.eulerAngles;
-        angles1.y += 119f;
+        angles1.y += 120f;
 
         if(intMoyouAwaseKakunin == 3)
         {

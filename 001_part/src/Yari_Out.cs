@@ -19,6 +19,10 @@ public class Yari_Out : MonoBehaviour {
 	public AudioClip Yari_Out_Mu;
 	public AudioClip Yari_In_Mu;
 
+	void Start () {
+		Yari_deru = false;
+		Yari_out = false;
+	}
 		
 	// Update is called once per frame
 	void Update () {

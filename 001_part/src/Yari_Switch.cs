@@ -26,6 +26,7 @@ public class Yari_Switch : MonoBehaviour {
 
 		Open_Tobira = GameObject.Find ("Yari_Door");
 		Des_Switch = GameObject.Find ("Yari_Switch_Tri");
+		Open_tobira = false;
 	
 	}
 	
@@ -53,7 +54,7 @@ public class Yari_Switch : MonoBehaviour {
 		
 	void Update () {
 
-		if (Open_tobira) {
+		if (Open_tobira && Open_Tobira) {
 
 			Open_Tobira.transform.Translate(Vector3.forward *SPEED *Time.deltaTime);
 			Des_Switch.transform.Translate(Vector3.back *SPEED2* Time.deltaTime);

@@ -6,6 +6,7 @@ public class doorOnoTrap : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		pushedEkeyFlag = false;
 	}
 	
 	// Update is called once per frame

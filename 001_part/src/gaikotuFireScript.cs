@@ -320,6 +320,7 @@ public class gaikotuFireScript : MonoBehaviour {
 	void Update () {
 
 		//タップされた瞬間だけ反応する
+		gaikotuFireDoubleTapFlag = false;
 		if (Input.touchCount == 1) {
 			if (Input.GetTouch (0).tapCount == 2) {
 				Debug.Log ("Single tap with one finger");

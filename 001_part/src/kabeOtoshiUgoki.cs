@@ -1,6 +1,6 @@
 /*
- * Sways this object along x around its starting position by Mathf.Sin(Time.time). It moves at most
- * one unit each way and completes a cycle about every 6.28 seconds.
+ * Sways this object along local x around its starting position by Mathf.Sin(Time.time). It moves
+ * at most one unit each way and completes a cycle about every 6.28 seconds.
  */
 using UnityEngine;
 
@@ -12,7 +12,7 @@ public class kabeOtoshiUgoki : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        start_posi = transform.position;
+        start_posi = transform.localPosition;
 	
 	}
 

@@ -1,5 +1,5 @@
 /*
- * Rotates this object 119 degrees about y each time moyouAwase2SadouArea raises its flag, and
+ * Rotates this object 120 degrees about y each time moyouAwase2SadouArea raises its flag, and
  * steps a counter through 1, 2, 3 and back to 1. MoyouAwaseTrap is told this piece matches while
  * the counter is 1.
  */
@@ -20,7 +20,7 @@ public class MoyouAwase2 : MonoBehaviour
         {
 		Vector3 rot = transform.eulerAngles;
 		Vector3 rot2 = transform.eulerAngles;
-		rot2.y = rot2.y + 119f ;
+		rot2.y = rot2.y + 120f ;
 			// The flag is tested before this frame's step, so it shows the count from before any
 			// turn made below.
 			if(intMoyouAwaseKakunin == 1){

@@ -1,6 +1,6 @@
 /*
  * Works like MoyouAwase2 but reports a match to MoyouAwaseTrap only while its own static counter
- * is 2. A press raises the counter by one and turns the object 119 degrees.
+ * is 2. A press raises the counter by one and turns the object 120 degrees.
  */
 using UnityEngine;
 
@@ -20,7 +20,7 @@ public class MoyouAwase3 : MonoBehaviour
         {
 		Vector3 rot = transform.eulerAngles;
 		Vector3 rot2 = transform.eulerAngles;
-		rot2.y = rot2.y + 119f ;
+		rot2.y = rot2.y + 120f ;
 
 			// The counter starts at 1, so one press makes this 2 and two more presses wrap it
 			// through 3 back to 1.

@@ -135,6 +135,7 @@ public class playerTakaraHakken : MonoBehaviour {
 	void OnTriggerExit(Collider col)
 	{
 
+		if(col.gameObject.layer != 8) return;
 		//改修
 		if(col.gameObject.layer == 8) ItemGuiFlag = false;
 

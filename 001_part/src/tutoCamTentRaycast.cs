@@ -12,7 +12,7 @@ public class tutoCamTentRaycast : MonoBehaviour {
 
 		RaycastHit hit;
 		
-		Ray rayObj = Camera.mainCamera.ScreenPointToRay(new Vector3(0f,0f,0f));
+		Ray rayObj = Camera.mainCamera.ScreenPointToRay(new Vector3(Screen.width/2f,Screen.height/2f,0f));
 		
 		Vector3 RayDirection = transform.TransformDirection(Vector3.forward);
 		

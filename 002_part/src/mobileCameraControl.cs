@@ -69,6 +69,7 @@ public class mobileCameraControl : MonoBehaviour {
 		csScript = (MouseLook) GetComponent("MouseLook");
 		
 		Vector3 pos;
+		rightFingerInput = new Vector2(0,0);
 		foreach(Touch ua in Input.touches){
 			if(ua.phase==TouchPhase.Began ){		
 				// The jump button is tested first, so a tap on it never starts the stick or camera
@@ -125,8 +126,7 @@ public class mobileCameraControl : MonoBehaviour {
 					}
 				}else{
 					if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(rightFingerID , ua.fingerId)){
-						// Frame motion scaled by frame time; it keeps its last value until this
-						// finger ends.
+						// Frame motion scaled by frame time; a frame without motion gives none.
 						rightFingerInput = ua.deltaPosition * Time.smoothDeltaTime;
 					}
 				}

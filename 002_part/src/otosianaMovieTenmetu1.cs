@@ -1,6 +1,7 @@
 /*
  * While MovieSaiseiScript's static flag is set, loops this object's GUITexture through frames by
- * game time, logging each index; once the index passes 98 it loads the remains_gameover scene.
+ * the time since the flag was first seen, logging each index; once the index passes 98 it loads
+ * the remains_gameover scene.
  */
 using UnityEngine;
 
@@ -11,6 +12,7 @@ public class otosianaMovieTenmetu1 : MonoBehaviour {
 
 	public float framesPerSecond = 10f;
 	private MovieSaiseiScript csScript;
+	private float movieTime;
 	
 	public virtual void Start()
 {
@@ -20,7 +22,8 @@ public class otosianaMovieTenmetu1 : MonoBehaviour {
 {
 		csScript = (MovieSaiseiScript) GetComponent("MovieSaiseiScript");
 		if(MovieSaiseiScript.otosianaMovieHyouziFlag){
-			var index = (int) (Time.time * framesPerSecond);
+			movieTime += Time.deltaTime;
+			var index = (int) (movieTime * framesPerSecond);
 			
 			index = index % frames.Length;
 			GetComponent<GUITexture>().texture = frames[index];
