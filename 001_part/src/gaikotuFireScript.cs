@@ -325,8 +325,6 @@ public class gaikotuFireScript : MonoBehaviour {
 			if (Input.GetTouch (0).tapCount == 2) {
 				Debug.Log ("Single tap with one finger");
 				gaikotuFireDoubleTapFlag = true;
-			} else {
-				gaikotuFireDoubleTapFlag = false;
 			}
 		}
 		//左の燭台を灯す

@@ -135,9 +135,9 @@ public class playerTakaraHakken : MonoBehaviour {
 	void OnTriggerExit(Collider col)
 	{
 
-		if(col.gameObject.layer != 8) return;
 		//改修
-		if(col.gameObject.layer == 8) ItemGuiFlag = false;
+		if(col.gameObject.layer != 8) return;
+		ItemGuiFlag = false;
 
 		//鑑定処理終了
 		takara1Flag = false;

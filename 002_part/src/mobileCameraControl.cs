@@ -141,7 +141,6 @@ public class mobileCameraControl : MonoBehaviour {
 				//if right rotation finger is lost, it escape from screen
 				if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(ua.fingerId , rightFingerID)){
 					rightFingerID = -1;
-					rightFingerInput = new Vector2(0,0);
 					MouseLook.rotatonYrightTouchFlag =false;
 				}
 			}
