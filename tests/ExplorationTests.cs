@@ -3,12 +3,12 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-public class Play1Tests : GameTest
+public class ExplorationTests : GameTest
 {
-    static Touch T(float x, float y, TouchPhase p, int id = 0, float dx = 0, float dy = 0) =>
+    static Touch MovingFinger(float x, float y, TouchPhase p, int id = 0, float dx = 0, float dy = 0) =>
         new Touch { fingerId = id, position = new Vector2(x, y), phase = p, deltaPosition = new Vector2(dx, dy) };
 
-    // J2: the four hints, the joystick marker, and the camera ray from (0,100,0) through the screen's centre
+    // Tutorial: the four hints, the joystick marker, and the camera ray from (0,100,0) through the screen's centre
     static GameObject[] Tuto(string tentTag = "tutoCameraHantei")
     {
         var g = new[] { "tutorialHidariyubiTex", "tutorialJoystick", "tutorialMigiyubiTex", "tutoCameraSetumei" }
@@ -68,7 +68,7 @@ public class Play1Tests : GameTest
         Assert.DoesNotContain(Engine.Logs, l => l.StartsWith("Error:"));
     }
 
-    // J3: stick images, the jump button at (640..740, 128..228) of an 800x1280 screen
+    // Touch controls: stick images, the jump button at (640..740, 128..228) of an 800x1280 screen
     static (CharacterController, mobileCameraControl) Rig()
     {
         var p = Obj("player", "Player", typeof(CharacterController), typeof(MouseLook), typeof(mobileCameraControl));
@@ -83,26 +83,26 @@ public class Play1Tests : GameTest
         return (p.GetComponent<CharacterController>(), c);
     }
 
-    static void Tap() => TouchFrame(T(680, 150, TouchPhase.Began, 2));
+    static void Tap() => TouchFrame(MovingFinger(680, 150, TouchPhase.Began, 2));
 
     [Fact]
     public void DragsMoveAndTurnAndJumpButtonJumpsOnceMoreInTheAir()
     {
         var (cc, c) = Rig();
-        TouchFrame(T(200, 320, TouchPhase.Began));
+        TouchFrame(MovingFinger(200, 320, TouchPhase.Began));
         Assert.Equal(new Vector2(0.25f, 0.25f), (Vector2)c.moveOutline.transform.position);
-        for (int i = 0; i < 10; i++) TouchFrame(T(250, 320, TouchPhase.Moved));
+        for (int i = 0; i < 10; i++) TouchFrame(MovingFinger(250, 320, TouchPhase.Moved));
         Assert.Equal(0.3125f, c.movePad.transform.position.x, 4);
         Assert.InRange(cc.transform.position.x, 0.3f, 0.4f);
         Assert.Equal(0f, cc.transform.position.z, 3);
-        TouchFrame(T(600, 600, TouchPhase.Began, 1));
+        TouchFrame(MovingFinger(600, 600, TouchPhase.Began, 1));
         Assert.True(MouseLook.rotatonYrightTouchFlag);
-        for (int i = 0; i < 3; i++) TouchFrame(T(660, 600, TouchPhase.Moved, 1, 60));
+        for (int i = 0; i < 3; i++) TouchFrame(MovingFinger(660, 600, TouchPhase.Moved, 1, 60));
         Assert.InRange(cc.transform.eulerAngles.y, 5f, 45f);
         float turned = c.rotationX;
-        TouchFrame(T(660, 600, TouchPhase.Stationary, 1));
+        TouchFrame(MovingFinger(660, 600, TouchPhase.Stationary, 1));
         Assert.Equal(turned, c.rotationX);
-        TouchFrame(T(660, 600, TouchPhase.Ended, 1));
+        TouchFrame(MovingFinger(660, 600, TouchPhase.Ended, 1));
         Assert.False(MouseLook.rotatonYrightTouchFlag);
         cc.isGrounded = true;
         Tap();
@@ -119,12 +119,12 @@ public class Play1Tests : GameTest
     public void StickCapsAtItsRadiusAndResetsOnRelease()
     {
         var (cc, c) = Rig();
-        TouchFrame(T(100, 320, TouchPhase.Began));
-        TouchFrame(T(350, 320, TouchPhase.Moved));
+        TouchFrame(MovingFinger(100, 320, TouchPhase.Began));
+        TouchFrame(MovingFinger(350, 320, TouchPhase.Moved));
         Assert.Equal(new Vector2(1, 0), c.leftFingerInput);
         Assert.Equal(0.25f, c.movePad.transform.position.x, 4);
         Assert.Equal(4f / 60, cc.transform.position.x, 4);
-        TouchFrame(T(350, 320, TouchPhase.Ended));
+        TouchFrame(MovingFinger(350, 320, TouchPhase.Ended));
         Assert.Equal(new Vector2(-1, -1), (Vector2)c.movePad.transform.position);
         Assert.Equal(new Vector2(-1, -1), (Vector2)c.moveOutline.transform.position);
         Assert.Equal(new Vector2(0, 0), c.leftFingerInput);
@@ -146,7 +146,7 @@ public class Play1Tests : GameTest
         Assert.True(cc.velocity.y > 15);
     }
 
-    // J4
+    // Character animation
     static string Bools(GameObject g) => string.Concat(new[] { "walkForwardFlag", "walkBackwordFlag", "jumpFlag", "sprintFlag" }
         .Select(n => g.GetComponent<Animator>().GetBool(n) ? "1" : "0"));
 
@@ -172,7 +172,7 @@ public class Play1Tests : GameTest
         Assert.DoesNotContain(Engine.Logs, l => l.StartsWith("Error:"));
     }
 
-    // J5
+    // Pushing objects
     [Theory]
     [InlineData(false, 0f, 3f)]
     [InlineData(false, 0.5f, 3f)]
@@ -190,7 +190,7 @@ public class Play1Tests : GameTest
         Assert.DoesNotContain(Engine.Logs, l => l.StartsWith("Error:"));
     }
 
-    // J6
+    // Scene routing
     static GameObject Respawn()
     {
         Obj("remains_loadGamen", "Untagged", typeof(GUITexture)).guiTexture.enabled = false;
@@ -242,7 +242,7 @@ public class Play1Tests : GameTest
         Assert.Equal(scene, Application.loadedLevelName);
     }
 
-    // J7
+    // Play timer
     static int Hundredths(string s) => s.Split('.').Select(int.Parse).Aggregate((a, b) => a * 100 + b);
 
     [Fact]

@@ -4,24 +4,24 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-public class Play2Traps : GameTest
+public class SkullsAndTrapsTests : GameTest
 {
-    static FieldInfo F(string s) { var p = s.Split('.'); return typeof(titleLogo).Assembly.GetType(p[0]).GetField(p[1]); }
+    static FieldInfo StaticField(string s) { var p = s.Split('.'); return typeof(titleLogo).Assembly.GetType(p[0]).GetField(p[1]); }
     static void Set(object o, string f, object v) => o.GetType().GetField(f, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, v);
-    static T C<T>(string n) where T : Component => GameObject.Find(n).GetComponent<T>();
+    static T ComponentOf<T>(string n) where T : Component => GameObject.Find(n).GetComponent<T>();
     static AudioClip Clip(string n) => new AudioClip(n);
     static string Level => Application.loadedLevelName;
     static int Count(string n) => GameObject.FindObjectsOfType(typeof(Transform)).Count(t => t.name == n);
     static void NoError() => Assert.DoesNotContain(Engine.Logs, l => l.StartsWith("Error:"));
 
-    // ---- J8 gold skulls ----
+    // ---- gold skulls ----
     (GameObject p, GameObject icon, TasseirituKeisan tk, GameObject[] s) Skulls(bool kept = true)
     {
         if (kept) { Obj("tk", "TasseirituKeisan", typeof(TasseirituKeisan), typeof(dontDestroyOverLoad)); Obj("g", "Untagged", typeof(globalHensuu1)); }
         var s = Enumerable.Range(0, 11).Select(i => Obj("s" + i, i == 10 ? "kakusimonTakara" : "takara" + i)).ToArray();
         foreach (var g in s) g.layer = 8;
         return (Obj("FPC", "Player", typeof(playerTakaraHakken), typeof(ItemGUIdoubleTap)),
-            Obj("takaraGUI", "Untagged", typeof(Renderer), typeof(ItemGuiHyouzi1)), C<TasseirituKeisan>("tk"), s);
+            Obj("takaraGUI", "Untagged", typeof(Renderer), typeof(ItemGuiHyouzi1)), ComponentOf<TasseirituKeisan>("tk"), s);
     }
 
     static void Tap(float gap)
@@ -103,7 +103,7 @@ public class Play2Traps : GameTest
         Assert.Equal(new[] { "100%" }, Engine.Shown);
     }
 
-    // ---- J9/J10 deaths and restart ----
+    // ---- deaths and restart ----
     GameObject Cams()
     {
         var fpc = Obj("First Person Controller", "Player", typeof(CharacterController));
@@ -120,13 +120,13 @@ public class Play2Traps : GameTest
         var fpc = Cams();
         var sk = Obj("skeleton", "Untagged", typeof(GaikotuAI_Script));
         Engine.Frame();
-        Assert.True(C<Camera>("Main Camera").enabled);
-        Assert.False(C<Camera>("DeathCamera").enabled);
+        Assert.True(ComponentOf<Camera>("Main Camera").enabled);
+        Assert.False(ComponentOf<Camera>("DeathCamera").enabled);
         Engine.Trigger(fpc, sk); Engine.Frame();
         Assert.True(GaikotuAI_Script.gaikotuNiKorosaretaFlag);
         Assert.False(fpc.activeSelf);
-        Assert.False(C<Camera>("Main Camera").enabled);
-        Assert.True(C<Camera>("DeathCamera").enabled);
+        Assert.False(ComponentOf<Camera>("Main Camera").enabled);
+        Assert.True(ComponentOf<Camera>("DeathCamera").enabled);
         Assert.Equal(new Vector3(1, 2, 3), GameObject.Find("deadBody(Clone)").transform.position);
         Engine.Run(2.9f);
         Assert.Equal("", Level);
@@ -157,9 +157,9 @@ public class Play2Traps : GameTest
         Engine.Frame();
         if (hit) Engine.Hit(me, other, Vector3.forward); else Engine.Trigger(me, other);
         Engine.Frame();
-        if (flag != null) Assert.True((bool)F(flag).GetValue(null));
+        if (flag != null) Assert.True((bool)StaticField(flag).GetValue(null));
         Assert.Equal(cam ? "" : "remains_gameover", Level);
-        if (cam) Assert.True(C<Camera>("DeathCamera").enabled);
+        if (cam) Assert.True(ComponentOf<Camera>("DeathCamera").enabled);
         NoError();
     }
 
@@ -177,7 +177,7 @@ public class Play2Traps : GameTest
         Engine.Trigger(y, Obj("rock")); Engine.Frame();
         Assert.True(Yari_Hantei.MoyouAwaseTetuyariDeathFlag);
         Assert.False(Yari_Hantei.Tetsuyari_deslog);
-        Assert.True(C<Camera>("DeathCamera").enabled);
+        Assert.True(ComponentOf<Camera>("DeathCamera").enabled);
         Assert.Equal(1, Count("deadBody(Clone)"));
     }
 
@@ -196,7 +196,7 @@ public class Play2Traps : GameTest
     [InlineData("GaikotuAI_Script.gaikotuNiKorosaretaFlag", "remains_gaikotuGenwakuMap", true)]
     public void TouchOnGameOverReloadsTheStageOfTheFlagAndClearsIt(string flag, string stage, bool cam)
     {
-        F(flag).SetValue(null, true);
+        StaticField(flag).SetValue(null, true);
         deathCamera.DeathCameraKirikae = gameover_escape.GameOverEscapeFlag = doorOnoTrap.pushedEkeyFlag = true;
         doorOnoTrapSadouArea.doorOnoTrapSadouFlag = tetuyariSound1Script.tetuyariSoundOnceFlag = playerTakaraHakken.kakusimonTouchSadouFlag = true;
         yumiyaTrapSound.yumiyaSoundOnceFlag = true;
@@ -209,7 +209,7 @@ public class Play2Traps : GameTest
         TouchFrame(Finger(400, 600, TouchPhase.Began));
         Assert.Equal(stage, Level);
         Assert.True(load.enabled);
-        Assert.False((bool)F(flag).GetValue(null));
+        Assert.False((bool)StaticField(flag).GetValue(null));
         Assert.Equal(cam, deathCamera.deadBodyCreateFlag);
         Assert.Equal(!cam, deathCamera.DeathCameraKirikae);
         Assert.Equal(!cam, gameover_escape.GameOverEscapeFlag);
@@ -251,7 +251,7 @@ public class Play2Traps : GameTest
         NoError();
     }
 
-    // ---- J11 axe door ----
+    // ---- axe door ----
     (GameObject p, GameObject area, GUITexture icon, Animation axe) AxeDoor()
     {
         var icon = Obj("icon", "Untagged", typeof(GUITexture), typeof(GuiYuukouka)).guiTexture;
@@ -315,7 +315,7 @@ public class Play2Traps : GameTest
         Assert.Equal(1 / 120f, Time.deltaTime, 5);
     }
 
-    // ---- J12 spear traps ----
+    // ---- spear traps ----
     [Fact]
     public void TrapsPlayOnceAndSwitchOpensDoorAndThrustsAndPullsBackSpear()
     {
@@ -379,7 +379,7 @@ public class Play2Traps : GameTest
         Assert.False(Yari_Out.Yari_deru);
     }
 
-    // ---- J13 wall traps ----
+    // ---- wall traps ----
     static GameObject Wall(int n, float z)
     {
         var w = Obj("kabe" + n);

@@ -6,31 +6,31 @@ using UnityEngine;
 using Xunit;
 using static UnityEngine.Engine;
 
-public class Play3Tests : GameTest
+public class PuzzlesAndEndingTests : GameTest
 {
     Dictionary<string, GameObject> f;
     GameObject p;
     GUITexture load;
 
-    static GameObject O(string n, params Type[] c) => Obj(n, "Untagged", c);
+    static GameObject Named(string n, params Type[] c) => Obj(n, "Untagged", c);
 
     static GameObject At(string n, float x, float y = 0, float z = 0, params Type[] c)
     {
-        var g = O(n, c);
+        var g = Named(n, c);
         g.transform.position = new Vector3(x, y, z);
         return g;
     }
-    Vector3 P(string n) => f.TryGetValue(n, out var g) ? g.transform.position : GameObject.Find(n).transform.position;
+    Vector3 PositionOf(string n) => f.TryGetValue(n, out var g) ? g.transform.position : GameObject.Find(n).transform.position;
     void Set(string n, float x, float y, float z) => f[n].transform.position = new Vector3(x, y, z);
     static void NoError() => Assert.DoesNotContain(Logs, l => l.StartsWith("Error:"));
 
-    // J14
+    // Pattern puzzle
     GameObject[] Moyou()
     {
         f = new();
         var g = new[] { typeof(MoyouAwase1), typeof(MoyouAwase2), typeof(MoyouAwase3), typeof(moyouAwase1SadouArea), typeof(moyouAwase2SadouArea),
             typeof(moyouAwase3SadouArea), typeof(MoyouAwaseTrap), typeof(moyouAwaseDoorOpen), typeof(moyouAwaseDoorOpenSadouArea) }
-            .Select(t => O(t.Name, t)).ToArray();
+            .Select(t => Named(t.Name, t)).ToArray();
         At("door1", -1.2f); At("door2", 1.3f);
         Frame();
         return g;
@@ -50,8 +50,8 @@ public class Play3Tests : GameTest
     {
         var g = Moyou();
         Press(g, 2, 0, 1);
-        Assert.InRange(P("door2").x, 1.38f, 1.382f);
-        Assert.InRange(P("door1").x, -1.242f, -1.24f);
+        Assert.InRange(PositionOf("door2").x, 1.38f, 1.382f);
+        Assert.InRange(PositionOf("door1").x, -1.242f, -1.24f);
         NoError();
     }
 
@@ -65,17 +65,17 @@ public class Play3Tests : GameTest
         var g = Moyou();
         Trigger(g[8], Obj("q"));
         Press(g, a, b, c);
-        Assert.Equal(open, P("door2").x > 1.3f);
-        Assert.Equal(open, P("door1").x < -1.2f);
+        Assert.Equal(open, PositionOf("door2").x > 1.3f);
+        Assert.Equal(open, PositionOf("door1").x < -1.2f);
     }
 
-    // J15
+    // Hidden gate
     GameObject[] Gate()
     {
         f = new();
         At("kakusiMon", 0.7f); At("kakusiMon2", -1.5f); At("tenzyou", 0, 0.1f); At("tenzyou2", 0, 0.05f); At("hitugi", 0, 0.47f);
-        var icon = O("icon", typeof(GUITexture), typeof(GuiYuukouka2));
-        return new[] { O("gate", typeof(kakusiMon)), O("area", typeof(kakusiMonSadouArea)), icon };
+        var icon = Named("icon", typeof(GUITexture), typeof(GuiYuukouka2));
+        return new[] { Named("gate", typeof(kakusiMon)), Named("area", typeof(kakusiMonSadouArea)), icon };
     }
 
     [Fact]
@@ -90,16 +90,16 @@ public class Play3Tests : GameTest
         Trigger(g[1], pl);
         Run(0.3f);
         Assert.True(g[2].guiTexture.enabled);
-        Assert.Equal(0.7f, P("kakusiMon").x);
+        Assert.Equal(0.7f, PositionOf("kakusiMon").x);
         Trigger(pl, skull);
         for (int i = 0; i < 2; i++) { PressMouse(); Frame(); }
         Run(1.2f);
         Assert.False(skull);
-        Assert.InRange(P("kakusiMon").x, 1.11f, 1.119f);
-        Assert.InRange(P("kakusiMon2").x, -1.919f, -1.91f);
-        Assert.InRange(P("tenzyou").y, -0.267f, -0.26f);
-        Assert.InRange(P("tenzyou2").y, -0.002f, 0f);
-        Assert.InRange(P("hitugi").y, 0.266f, 0.27f);
+        Assert.InRange(PositionOf("kakusiMon").x, 1.11f, 1.119f);
+        Assert.InRange(PositionOf("kakusiMon2").x, -1.919f, -1.91f);
+        Assert.InRange(PositionOf("tenzyou").y, -0.267f, -0.26f);
+        Assert.InRange(PositionOf("tenzyou2").y, -0.002f, 0f);
+        Assert.InRange(PositionOf("hitugi").y, 0.266f, 0.27f);
         NoError();
     }
 
@@ -114,18 +114,18 @@ public class Play3Tests : GameTest
         if (area) Trigger(g[1], Obj("p"));
         if (skull) playerTakaraHakken.kakusimonTouchSadouFlag = true;
         Run(0.5f);
-        Assert.Equal(0.7f, P("kakusiMon").x);
-        Assert.Equal(0.47f, P("hitugi").y);
+        Assert.Equal(0.7f, PositionOf("kakusiMon").x);
+        Assert.Equal(0.47f, PositionOf("hitugi").y);
         Assert.Equal(area, g[2].guiTexture.enabled);
     }
 
-    // J16
+    // Switch doors
     void Switches(string a, string b)
     {
         f = new();
         At("doorLeft", 1.3f); At("doorRight", -1.2f); At("taiyouDoorLeft", 0.8f); At("taiyouDoorRight", -0.95f);
-        var s = O("s", typeof(doorSwitch1));
-        var t = O("t", typeof(taiyouDoorSwitch));
+        var s = Named("s", typeof(doorSwitch1));
+        var t = Named("t", typeof(taiyouDoorSwitch));
         Frame();
         Trigger(s, Obj("k1", a));
         Trigger(t, Obj("k2", b));
@@ -136,21 +136,21 @@ public class Play3Tests : GameTest
     public void SwitchTriggersSlideDoorsToLimits()
     {
         Switches("doorSwitchTrigger1", "taiyouSekizouTrigger1");
-        Assert.InRange(P("doorLeft").x, 1.38f, 1.382f);
-        Assert.InRange(P("doorRight").x, -1.242f, -1.24f);
-        Assert.InRange(P("taiyouDoorLeft").x, 0.85f, 0.852f);
-        Assert.InRange(P("taiyouDoorRight").x, -1.002f, -1f);
+        Assert.InRange(PositionOf("doorLeft").x, 1.38f, 1.382f);
+        Assert.InRange(PositionOf("doorRight").x, -1.242f, -1.24f);
+        Assert.InRange(PositionOf("taiyouDoorLeft").x, 0.85f, 0.852f);
+        Assert.InRange(PositionOf("taiyouDoorRight").x, -1.002f, -1f);
     }
 
     [Fact]
     public void SwitchesIgnoreOtherTags()
     {
         Switches("taiyouSekizouTrigger1", "doorSwitchTrigger1");
-        Assert.Equal(1.3f, P("doorLeft").x);
-        Assert.Equal(-0.95f, P("taiyouDoorRight").x);
+        Assert.Equal(1.3f, PositionOf("doorLeft").x);
+        Assert.Equal(-0.95f, PositionOf("taiyouDoorRight").x);
     }
 
-    // J17
+    // Torch puzzle
     static readonly string[] fire = { "genwakuOdorokiSound", "GenwakuGaikotu1", "actionIcon1", "genwakuSyokudai_Lefht_fire", "genwakuSyokudai_Left_light",
         "genwakuSyokudai_Left_Sound", "genwakuSyokudai_Right_fire", "genwakuSyokudai_Right_light", "genwakuSyokudai_Right_Sound", "genwakuHeya_tobiraRight",
         "genwakuHeya_tobiraLeft", "Syokudai_Mon_Right_fire", "Syokudai_Mon_Right_light", "Syokudai_Mon_Right_Sound", "gaikotuHonoo_hasi_Right",
@@ -159,7 +159,7 @@ public class Play3Tests : GameTest
 
     GameObject Torch()
     {
-        f = fire.ToDictionary(n => n, n => O(n, typeof(ParticleSystem), typeof(AudioSource), typeof(Light), typeof(GUITexture), typeof(Renderer)));
+        f = fire.ToDictionary(n => n, n => Named(n, typeof(ParticleSystem), typeof(AudioSource), typeof(Light), typeof(GUITexture), typeof(Renderer)));
         foreach (var g in f.Values) g.audio.clip = new AudioClip(g.name);
         f["taimatu_fire"].particleSystem.startSize = 0.005f;
         Set("gaikotuHonoo_hasi_Right", 0, 0, -712); Set("gaikotuHonoo_hasi_Left", 0, 0, -798);
@@ -198,16 +198,16 @@ public class Play3Tests : GameTest
             Assert.Equal(1, Sounds(n));
         Assert.False(f["GenwakuGaikotu1"].renderer.enabled);
         Assert.Equal(0.5f, p.audio.pitch);
-        Assert.InRange(P("genwakuHeya_tobiraRight").x, 53.6f, 53.74f);
-        Assert.InRange(P("genwakuHeya_tobiraLeft").x, -85.14f, -85f);
-        Assert.InRange(P("gaikotuHonoo_hasi_Right").z, -717.14f, -717f);
-        Assert.InRange(P("gaikotuHonoo_hasi_Left").z, -793f, -792.86f);
-        Assert.InRange(P("gaikotuHonoo_tobira").y, 17f, 17.2f);
+        Assert.InRange(PositionOf("genwakuHeya_tobiraRight").x, 53.6f, 53.74f);
+        Assert.InRange(PositionOf("genwakuHeya_tobiraLeft").x, -85.14f, -85f);
+        Assert.InRange(PositionOf("gaikotuHonoo_hasi_Right").z, -717.14f, -717f);
+        Assert.InRange(PositionOf("gaikotuHonoo_hasi_Left").z, -793f, -792.86f);
+        Assert.InRange(PositionOf("gaikotuHonoo_tobira").y, 17f, 17.2f);
         Trigger(p, Obj("taimatuFireDownTrigger"));
         Run(0.5f);
         Assert.True(f["taimatu_fire"].particleSystem.startSize <= 0);
         Assert.InRange(f["taimatu_light"].GetComponent<Light>().intensity, 0.96f, 0.975f);
-        Assert.True(P("genwakuHeya_tobiraRight").x < 50);
+        Assert.True(PositionOf("genwakuHeya_tobiraRight").x < 50);
         Trigger(p, Obj("taimatuKaihukuSyokudai1_Hantei1"));
         Frame();
         Assert.InRange(f["taimatu_fire"].particleSystem.startSize, 0.379f, 0.38f);
@@ -226,7 +226,7 @@ public class Play3Tests : GameTest
         Tap("genwakuSyokudai_Lt_Hantei1");
         Assert.False(f["genwakuSyokudai_Lefht_fire"].activeSelf);
         Assert.Equal(0, Sounds("genwakuSyokudai_Left_Sound"));
-        Assert.Equal(-717, P("gaikotuHonoo_hasi_Right").z, 0);
+        Assert.Equal(-717, PositionOf("gaikotuHonoo_hasi_Right").z, 0);
         var m = Obj("Syokudai_Mon_Hantei1");
         Trigger(p, m);
         Frame();
@@ -236,28 +236,28 @@ public class Play3Tests : GameTest
         Assert.True(f["genwakuSyokudai_Lefht_fire"].activeSelf);
         Trigger(p, Obj("taimatuKaihukuSyokudai2_Hantei2"));
         Run(0.2f);
-        Assert.True(P("gaikotuHonoo_hasi_Right").z > -716);
-        Assert.True(P("gaikotuHonoo_hasi_Left").z < -794);
+        Assert.True(PositionOf("gaikotuHonoo_hasi_Right").z > -716);
+        Assert.True(PositionOf("gaikotuHonoo_hasi_Left").z < -794);
     }
 
-    // J18
+    // Skeleton scare
     GameObject[] Scare()
     {
         f = new();
         var fpc = Obj("First Person Controller", "Player", typeof(AudioSource));
-        var fi = O("gaikotu_takibi_fire", typeof(ParticleSystem), typeof(AudioSource));
+        var fi = Named("gaikotu_takibi_fire", typeof(ParticleSystem), typeof(AudioSource));
         fi.particleSystem.startSize = 0.5f;
         fi.audio.Play();
-        O("gaikotu_takibi_light", typeof(Light));
-        var snd = O("gaikotuOdorokiSoundTrigger", typeof(AudioSource), typeof(gaikotuOdorokiSound));
+        Named("gaikotu_takibi_light", typeof(Light));
+        var snd = Named("gaikotuOdorokiSoundTrigger", typeof(AudioSource), typeof(gaikotuOdorokiSound));
         snd.audio.clip = new AudioClip("scare");
         f["mae"] = At("gaikotuOdorokiOkikaeMae", 1, 2, 3);
-        var trig = O("trig", typeof(gaikotuOdorokiTrigger));
+        var trig = Named("trig", typeof(gaikotuOdorokiTrigger));
         trig.GetComponent<gaikotuOdorokiTrigger>().gaikotuOdorokiBodyPrefab = Obj("body");
         var cam = Obj("cam", "MainCamera", typeof(Camera), typeof(cameraPanScript));
         var ai = At("gaikotuAI", 3, 0, 4);
         ai.tag = "gaikotuAI";
-        var pan = O("pan", typeof(gaikotuCamPan));
+        var pan = Named("pan", typeof(gaikotuCamPan));
         Frame();
         return new[] { fpc, fi, snd, trig, cam, ai, pan };
     }
@@ -308,10 +308,10 @@ public class Play3Tests : GameTest
         Assert.Equal(r, g[4].transform.rotation);
     }
 
-    // J19
+    // Pitfall movie
     static GameObject Movie(int n)
     {
-        var m = O("movie", typeof(GUITexture), typeof(otosianaMovieHyouzi), typeof(otosianaMovieTenmetu1));
+        var m = Named("movie", typeof(GUITexture), typeof(otosianaMovieHyouzi), typeof(otosianaMovieTenmetu1));
         m.guiTexture.enabled = false;
         var t = m.GetComponent<otosianaMovieTenmetu1>();
         t.frames = Enumerable.Range(0, n).Select(i => new Texture2D("f" + i)).ToArray();
@@ -326,7 +326,7 @@ public class Play3Tests : GameTest
     {
         var m = Movie(100);
         Run(1.9f);
-        Trigger(O("pit", typeof(MovieSaiseiScript)), Obj("p", "Player"));
+        Trigger(Named("pit", typeof(MovieSaiseiScript)), Obj("p", "Player"));
         Run(2 / 60f);
         Assert.True(m.guiTexture.enabled);
         Assert.Equal("f1", Tex(m));
@@ -342,7 +342,7 @@ public class Play3Tests : GameTest
     public void MovieWaitsForPlayerAndShortMovieLoopsWithoutGameOver()
     {
         var m = Movie(10);
-        var pit = O("pit", typeof(MovieSaiseiScript));
+        var pit = Named("pit", typeof(MovieSaiseiScript));
         Trigger(pit, Obj("o"));
         Run(0.3f);
         Assert.False(m.guiTexture.enabled);
@@ -355,7 +355,7 @@ public class Play3Tests : GameTest
         Assert.Equal("", Application.loadedLevelName);
     }
 
-    // J20
+    // Hint texts
     static readonly string[] tags = { "opText", "opTextKaigyou", "opText2", "doukutuHeyaIn1Text", "dokutuHeyaIn2Text", "tetuyariText", "yumiyaText",
         "tuuroKakusiDoorText", "takaraHakkenText", "goalHakkenText" };
     static readonly Type[] areas = { typeof(opText), typeof(opText2), typeof(doukutuHeyaIn1TextSadou), typeof(doukutuHeyaIn2TextSadou), typeof(tetuyariTextSadou),
@@ -366,8 +366,8 @@ public class Play3Tests : GameTest
         Application.LoadLevel(level);
         Frame();
         foreach (var t in tags) Obj(t, t, typeof(GUIText)).guiText.enabled = false;
-        foreach (var a in areas) O("a" + a.Name, a);
-        O("text", typeof(textScript));
+        foreach (var a in areas) Named("a" + a.Name, a);
+        Named("text", typeof(textScript));
         p = Obj("p", "Player");
         Frame();
     }
@@ -428,18 +428,18 @@ public class Play3Tests : GameTest
         Assert.DoesNotContain(tags, Shows);
     }
 
-    // J21
+    // Goal and ending
     GameObject GoalMap(bool rollOnCredits = false)
     {
         f = new[] { "mobileJoystick", "moveOutline", "First Person Controller", "gameEndCamera", "goalMap_boat", "endTex", "StaffRoll1", "goalMap_boat_idou" }
             .Where(n => !rollOnCredits || n != "StaffRoll1").ToDictionary(n => n, n => Obj(n));
-        load = O("remains_loadGamen", typeof(GUITexture)).guiTexture;
+        load = Named("remains_loadGamen", typeof(GUITexture)).guiTexture;
         load.enabled = false;
-        var w = O("watch", typeof(GUIText), typeof(Stopwatch));
+        var w = Named("watch", typeof(GUIText), typeof(Stopwatch));
         w.GetComponent<Stopwatch>().timeText = w.guiText;
-        if (!rollOnCredits) O("roll", typeof(StaffRoll));
-        var end = O("end", typeof(gameGoal_boatEnd), typeof(gameGoalGamen));
-        if (rollOnCredits) f["StaffRoll1"] = O("StaffRoll1", typeof(StaffRoll));
+        if (!rollOnCredits) Named("roll", typeof(StaffRoll));
+        var end = Named("end", typeof(gameGoal_boatEnd), typeof(gameGoalGamen));
+        if (rollOnCredits) f["StaffRoll1"] = Named("StaffRoll1", typeof(StaffRoll));
         Set("StaffRoll1", 0, -13.52f, 0);
         Frame();
         return end;
@@ -448,9 +448,9 @@ public class Play3Tests : GameTest
     [Fact]
     public void GoalLeadsToBoatEndingAndStaffRollBackToTitle()
     {
-        var l = O("remains_loadGamen", typeof(GUITexture));
+        var l = Named("remains_loadGamen", typeof(GUITexture));
         l.guiTexture.enabled = false;
-        var goal = O("goal", typeof(gameGoal));
+        var goal = Named("goal", typeof(gameGoal));
         Frame();
         Trigger(goal, Obj("p", "Player"));
         Assert.True(l.guiTexture.enabled);
@@ -470,7 +470,7 @@ public class Play3Tests : GameTest
         System.Threading.Thread.Sleep(30);
         Run(0.9f);
         Assert.Equal(t, KiiCloudLogin.KiiGameCurrentTime);
-        Assert.InRange(P("goalMap_boat_idou").z, -2.9f, -2.7f);
+        Assert.InRange(PositionOf("goalMap_boat_idou").z, -2.9f, -2.7f);
         Assert.Equal("remains_goalMap", Application.loadedLevelName);
         Run(0.2f);
         Assert.True(load.enabled);
@@ -485,7 +485,7 @@ public class Play3Tests : GameTest
         Run(0.5f);
         Trigger(end, Obj("boat", "goalBoat"));
         Run(0.5f);
-        Assert.InRange(P("StaffRoll1").y, -13.3f, -13.2f);
+        Assert.InRange(PositionOf("StaffRoll1").y, -13.3f, -13.2f);
         Run(0.6f);
         Assert.True(load.enabled);
         Assert.Equal("remains_rankSystemTitle", Application.loadedLevelName);
@@ -512,7 +512,7 @@ public class Play3Tests : GameTest
         Assert.Equal("remains_rankSystemTitle", Application.loadedLevelName);
     }
 
-    // J27
+    // Display settings
     [Theory]
     [InlineData(typeof(QualitySettings_henkou_fast), 0)]
     [InlineData(typeof(QualitySettings_henkou_simple), 1)]
@@ -520,7 +520,7 @@ public class Play3Tests : GameTest
     public void QualityScriptSetsItsLevel(Type t, int level)
     {
         QualitySettings.SetQualityLevel(3, true);
-        O("q", t);
+        Named("q", t);
         Frame();
         Assert.Equal(level, QualitySettings.GetQualityLevel());
     }
@@ -543,7 +543,7 @@ public class Play3Tests : GameTest
     [InlineData(true)]
     public void GuiInsetScalesWithScreen(bool set)
     {
-        var g = O("gui", typeof(GUITexture));
+        var g = Named("gui", typeof(GUITexture));
         g.guiTexture.pixelInset = new Rect(10, 20, 100, 50);
         var k = g.AddComponent<guiKakudai>();
         if (set) typeof(guiKakudai).GetField("pixelInset", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(k, new Rect(5, 5, 40, 40));
