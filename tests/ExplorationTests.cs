@@ -96,14 +96,14 @@ public class ExplorationTests : GameTest
         Assert.InRange(cc.transform.position.x, 0.3f, 0.4f);
         Assert.Equal(0f, cc.transform.position.z, 3);
         TouchFrame(MovingFinger(600, 600, TouchPhase.Began, 1));
-        Assert.True(MouseLook.rotatonYrightTouchFlag);
+        Assert.True(MouseLook.rotationYrightTouchFlag);
         for (int i = 0; i < 3; i++) TouchFrame(MovingFinger(660, 600, TouchPhase.Moved, 1, 60));
         Assert.InRange(cc.transform.eulerAngles.y, 5f, 45f);
         float turned = c.rotationX;
         TouchFrame(MovingFinger(660, 600, TouchPhase.Stationary, 1));
         Assert.Equal(turned, c.rotationX);
         TouchFrame(MovingFinger(660, 600, TouchPhase.Ended, 1));
-        Assert.False(MouseLook.rotatonYrightTouchFlag);
+        Assert.False(MouseLook.rotationYrightTouchFlag);
         cc.isGrounded = true;
         Tap();
         Assert.True(cc.velocity.y > 0);
@@ -112,7 +112,7 @@ public class ExplorationTests : GameTest
         float y = cc.velocity.y;
         Tap();
         Assert.True(cc.velocity.y > y);
-        Assert.False(MouseLook.rotatonYrightTouchFlag);
+        Assert.False(MouseLook.rotationYrightTouchFlag);
     }
 
     [Fact]

@@ -8,19 +8,19 @@ using UnityEngine;
 public class ItemGUIdoubleTap : MonoBehaviour {
 	private bool isDoubleTapStart = false;
 	private float doubleTapTime = 0f;
-	private GameObject GPTH;
-	private playerTakaraHakken PTH1;
+	private GameObject player_GO;
+	private playerTakaraHakken takaraHakken;
 	// Use this for initialization
 	private void Start () {
-		// Start needs an object tagged Player carrying playerTakaraHakken, or PTH1 stays null.
-		GPTH = GameObject.FindGameObjectWithTag ("Player");
-		PTH1 = GPTH.GetComponent<playerTakaraHakken> ();
+		// Start needs an object tagged Player carrying playerTakaraHakken, or takaraHakken stays null.
+		player_GO = GameObject.FindGameObjectWithTag ("Player");
+		takaraHakken = player_GO.GetComponent<playerTakaraHakken> ();
 
 	}
 	
 	// Update is called once per frame
 	private void Update () {
-		if(PTH1.ItemGuiFlag){
+		if(takaraHakken.ItemGuiFlag){
 			Debug.Log("GUIDoubleTapKadoutyuu");
 
 				if(isDoubleTapStart){
@@ -32,7 +32,7 @@ public class ItemGUIdoubleTap : MonoBehaviour {
 						Debug.Log("double tap");
 										isDoubleTapStart=false;
 										doubleTapTime=0f;
-						PTH1.ItemGUIDoubltapFlag=true;//itemwo tukro
+						takaraHakken.ItemGUIDoubltapFlag=true;//itemwo tukro
 										//このフラグ内でアイテムを使え
 						}
 				}else{

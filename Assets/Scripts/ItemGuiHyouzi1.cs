@@ -5,17 +5,17 @@
 using UnityEngine;
 
 public class ItemGuiHyouzi1 : MonoBehaviour {
-	private GameObject GPTH;
-	private playerTakaraHakken PTH1;
+	private GameObject player_GO;
+	private playerTakaraHakken takaraHakken;
 	// Use this for initialization
 	private void Start () {
-		GPTH = GameObject.FindGameObjectWithTag ("Player");
-		PTH1 = GPTH.GetComponent<playerTakaraHakken> ();
+		player_GO = GameObject.FindGameObjectWithTag ("Player");
+		takaraHakken = player_GO.GetComponent<playerTakaraHakken> ();
 	}
 	
 	// Update is called once per frame
 	private void Update () {
-				if(PTH1.ItemGuiFlag){
+				if(takaraHakken.ItemGuiFlag){
 			this.renderer.enabled = true;
 		}else{
 			this.renderer.enabled = false;

@@ -6,5 +6,5 @@ using UnityEngine;
 
 public class MouseLook : MonoBehaviour {
 
-	public static bool rotatonYrightTouchFlag;
+	public static bool rotationYrightTouchFlag;
 }

@@ -6,207 +6,207 @@ public class gaikotuFireScript : MonoBehaviour {
 	GameObject genwakuSyokudai1_Lt_fire_GO;
 	GameObject genwakuSyokudai1_Lt_light_GO;
 	GameObject genwakuSyokudai1_Lt_Sound_GO;
-	AudioSource GS_Lt_Sound;
-	bool GS_Lt_Tenka = false;
-	bool GS_Lt_Tenka_ikkaidake = true;
-	GameObject GS_Rt_fire_GO;
-	GameObject GS_Rt_light_GO;
-	GameObject GS_Rt_Sound_GO;
-	AudioSource GS_Rt_Sound_AS;
-	bool GS_Rt_Tenka = false;
-	bool GS_Rt_Tenka_ikkaidake = true;
-	GameObject GHT_Right_GO;
-	GameObject GHT_Left_GO;
-	bool GS_Lt_Tenka_zumi = false;
-	bool GS_Rt_Tenka_zumi = false;
-	bool GS_tobiraModosu = false;
-	GameObject SM_1_fire_GO;
-	GameObject SM_1_light_GO;
-	GameObject SM_1_Sound_GO;
-	AudioSource SM_1_Sound_AS;
-	GameObject GHH_Rt_GO;
-	GameObject GHH_Lt_GO;
-	bool SM_1_Tenka = false;
-	bool SM_1_Tenka_ikkaidake = true;
-	bool SM_1_Tenka_zumi = false;
-	bool SM_1_hasiModosu = false;
-	bool SM_1_Tenka_Kaihuku = false;
-	GameObject SM2_fire_GO;
-	GameObject SM2_light_GO;
-	GameObject SM2_sound_GO;
-	AudioSource SM2_sound_AS;
-	GameObject SM3_fire_GO;
-	GameObject SM3_light_GO;
-	GameObject SM3_sound_GO;
-	AudioSource SM3_sound_AS;
-	GameObject GH_tobira_GO;
-	bool SM2_Tenka = false;
-	bool SM2_Tenka_ikkaidake = true;
-	bool SM2_Tenka_Kaihuku = false;
-	bool SM3_Tenka = false;
-	bool SM3_Tenka_ikkaidake = true;
-	bool SM3_Tenka_Kaihuku = false;
-	bool SM2_Tenka_zumi = false;
-	bool SM3_Tenka_zumi = false;
+	AudioSource genwakuSyokudai1_Lt_Sound_AS;
+	bool genwakuSyokudai1_Lt_Tenka = false;
+	bool genwakuSyokudai1_Lt_Tenka_ikkaidake = true;
+	GameObject genwakuSyokudai1_Rt_fire_GO;
+	GameObject genwakuSyokudai1_Rt_light_GO;
+	GameObject genwakuSyokudai1_Rt_Sound_GO;
+	AudioSource genwakuSyokudai1_Rt_Sound_AS;
+	bool genwakuSyokudai1_Rt_Tenka = false;
+	bool genwakuSyokudai1_Rt_Tenka_ikkaidake = true;
+	GameObject genwakuHeya_tobiraRight_GO;
+	GameObject genwakuHeya_tobiraLeft_GO;
+	bool genwakuSyokudai1_Lt_Tenka_zumi = false;
+	bool genwakuSyokudai1_Rt_Tenka_zumi = false;
+	bool genwakuSyokudai1_tobiraModosu = false;
+	GameObject syokudaiMon1_fire_GO;
+	GameObject syokudaiMon1_light_GO;
+	GameObject syokudaiMon1_Sound_GO;
+	AudioSource syokudaiMon1_Sound_AS;
+	GameObject gaikotuHonoo_hasi_Right_GO;
+	GameObject gaikotuHonoo_hasi_Left_GO;
+	bool syokudaiMon1_Tenka = false;
+	bool syokudaiMon1_Tenka_ikkaidake = true;
+	bool syokudaiMon1_Tenka_zumi = false;
+	bool syokudaiMon1_hasiModosu = false;
+	bool syokudaiMon1_Tenka_Kaihuku = false;
+	GameObject syokudaiMon2_fire_GO;
+	GameObject syokudaiMon2_light_GO;
+	GameObject syokudaiMon2_sound_GO;
+	AudioSource syokudaiMon2_sound_AS;
+	GameObject syokudaiMon3_fire_GO;
+	GameObject syokudaiMon3_light_GO;
+	GameObject syokudaiMon3_sound_GO;
+	AudioSource syokudaiMon3_sound_AS;
+	GameObject gaikotuHonoo_tobira_GO;
+	bool syokudaiMon2_Tenka = false;
+	bool syokudaiMon2_Tenka_ikkaidake = true;
+	bool syokudaiMon2_Tenka_Kaihuku = false;
+	bool syokudaiMon3_Tenka = false;
+	bool syokudaiMon3_Tenka_ikkaidake = true;
+	bool syokudaiMon3_Tenka_Kaihuku = false;
+	bool syokudaiMon2_Tenka_zumi = false;
+	bool syokudaiMon3_Tenka_zumi = false;
 	GameObject FPCT_fire_GO;
 	GameObject FPCT_light_GO;
 	Light FPCT_Light_L;
-	bool TKSH1_kaihuku = false;
-	bool TKSH1_ikkaidake = true;
-	bool TKSH2_kaihuku = false;
-	bool TKSH2_ikkaidake = true;
+	bool taimatuKaihukuSyokudai1_kaihuku = false;
+	bool taimatuKaihukuSyokudai1_ikkaidake = true;
+	bool taimatuKaihukuSyokudai2_kaihuku = false;
+	bool taimatuKaihukuSyokudai2_ikkaidake = true;
 	bool FPCT_taimatuFlag;
 	bool FPCT_taimatuTenkaFlag = true;
 	float taimatuTimer = 0;
 	float taimatu_startSize = 0.38f;
 	float taimatu_startSpeed = 0.52f;
-	float taimatu_lightIntensy = 1.2f;
+	float taimatu_lightIntensity = 1.2f;
 	bool gaikotuFireDoubleTapFlag = false;
 	bool gaikotuGenwakuGamenTenmetu = false;
 	bool gaikotuGenwakuGamenTenmetu_ikkaidake = true;
-	GameObject GGG_gamenTex;
+	GameObject gaikotuGenwakuGamenTex;
 	GameObject genwakuGaikotu1;
 	float sumTime = 0;
 	float intervalTime = 0.2f;
 	GameObject FPC_GO;
 	AudioSource FPC_Sound_AS;
-	GameObject GO_sound;
-	AudioSource GO_sound_AS;
-	bool GO_sound_onshotFlag = true;
+	GameObject genwakuOdorokiSound_GO;
+	AudioSource genwakuOdorokiSound_AS;
+	bool genwakuOdorokiSound_oneShotFlag = true;
 	bool ActionIconHyouzi = false;
 
 
 	void Start () {
 		FPC_GO = GameObject.Find("First Person Controller");
 		FPC_Sound_AS = FPC_GO.gameObject.GetComponent<AudioSource>();
-		GO_sound = GameObject.Find("genwakuOdorokiSound");
-		GO_sound_AS = GO_sound.gameObject.GetComponent<AudioSource>();
+		genwakuOdorokiSound_GO = GameObject.Find("genwakuOdorokiSound");
+		genwakuOdorokiSound_AS = genwakuOdorokiSound_GO.gameObject.GetComponent<AudioSource>();
 		genwakuGaikotu1 = GameObject.Find("GenwakuGaikotu1");
 		actionIcon1_GO = GameObject.Find("actionIcon1");
 		actionIcon1_GO.SetActive(false);
 		genwakuSyokudai1_Lt_fire_GO = GameObject.Find("genwakuSyokudai_Lefht_fire");
 		genwakuSyokudai1_Lt_light_GO = GameObject.Find("genwakuSyokudai_Left_light");
 		genwakuSyokudai1_Lt_Sound_GO = GameObject.Find("genwakuSyokudai_Left_Sound");
-		GS_Lt_Sound = genwakuSyokudai1_Lt_Sound_GO.gameObject.GetComponent<AudioSource>();
-		GS_Rt_fire_GO = GameObject.Find("genwakuSyokudai_Right_fire");
-		GS_Rt_light_GO = GameObject.Find("genwakuSyokudai_Right_light");
-		GS_Rt_Sound_GO = GameObject.Find("genwakuSyokudai_Right_Sound");
-		GS_Rt_Sound_AS = GS_Rt_Sound_GO.gameObject.GetComponent<AudioSource>();
-		GHT_Right_GO = GameObject.Find("genwakuHeya_tobiraRight");
-		GHT_Left_GO = GameObject.Find("genwakuHeya_tobiraLeft");
+		genwakuSyokudai1_Lt_Sound_AS = genwakuSyokudai1_Lt_Sound_GO.gameObject.GetComponent<AudioSource>();
+		genwakuSyokudai1_Rt_fire_GO = GameObject.Find("genwakuSyokudai_Right_fire");
+		genwakuSyokudai1_Rt_light_GO = GameObject.Find("genwakuSyokudai_Right_light");
+		genwakuSyokudai1_Rt_Sound_GO = GameObject.Find("genwakuSyokudai_Right_Sound");
+		genwakuSyokudai1_Rt_Sound_AS = genwakuSyokudai1_Rt_Sound_GO.gameObject.GetComponent<AudioSource>();
+		genwakuHeya_tobiraRight_GO = GameObject.Find("genwakuHeya_tobiraRight");
+		genwakuHeya_tobiraLeft_GO = GameObject.Find("genwakuHeya_tobiraLeft");
 
-		SM_1_fire_GO = GameObject.Find("Syokudai_Mon_Right_fire");
-		SM_1_light_GO = GameObject.Find("Syokudai_Mon_Right_light");
-		SM_1_Sound_GO = GameObject.Find("Syokudai_Mon_Right_Sound");
-		SM_1_Sound_AS = SM_1_Sound_GO.gameObject.GetComponent<AudioSource>();
-		GHH_Rt_GO = GameObject.Find("gaikotuHonoo_hasi_Right");
-		GHH_Lt_GO = GameObject.Find("gaikotuHonoo_hasi_Left");
+		syokudaiMon1_fire_GO = GameObject.Find("Syokudai_Mon_Right_fire");
+		syokudaiMon1_light_GO = GameObject.Find("Syokudai_Mon_Right_light");
+		syokudaiMon1_Sound_GO = GameObject.Find("Syokudai_Mon_Right_Sound");
+		syokudaiMon1_Sound_AS = syokudaiMon1_Sound_GO.gameObject.GetComponent<AudioSource>();
+		gaikotuHonoo_hasi_Right_GO = GameObject.Find("gaikotuHonoo_hasi_Right");
+		gaikotuHonoo_hasi_Left_GO = GameObject.Find("gaikotuHonoo_hasi_Left");
 
-		SM2_fire_GO = GameObject.Find("Syokudai_Mon2_fire");
-		SM2_light_GO = GameObject.Find("Syokudai_Mon2_light");
-		SM2_sound_GO = GameObject.Find("Syokudai_Mon2_sound");
-		SM2_sound_AS = SM2_sound_GO.gameObject.GetComponent<AudioSource>();
+		syokudaiMon2_fire_GO = GameObject.Find("Syokudai_Mon2_fire");
+		syokudaiMon2_light_GO = GameObject.Find("Syokudai_Mon2_light");
+		syokudaiMon2_sound_GO = GameObject.Find("Syokudai_Mon2_sound");
+		syokudaiMon2_sound_AS = syokudaiMon2_sound_GO.gameObject.GetComponent<AudioSource>();
 
-		SM3_fire_GO = GameObject.Find("Syokudai_Mon3_fire");
-		SM3_light_GO = GameObject.Find("Syokudai_Mon3_light");
-		SM3_sound_GO = GameObject.Find("Syokudai_Mon3_sound");
-		SM3_sound_AS = SM3_sound_GO.gameObject.GetComponent<AudioSource>();
-		GH_tobira_GO = GameObject.Find("gaikotuHonoo_tobira");
+		syokudaiMon3_fire_GO = GameObject.Find("Syokudai_Mon3_fire");
+		syokudaiMon3_light_GO = GameObject.Find("Syokudai_Mon3_light");
+		syokudaiMon3_sound_GO = GameObject.Find("Syokudai_Mon3_sound");
+		syokudaiMon3_sound_AS = syokudaiMon3_sound_GO.gameObject.GetComponent<AudioSource>();
+		gaikotuHonoo_tobira_GO = GameObject.Find("gaikotuHonoo_tobira");
 
 		FPCT_fire_GO = GameObject.Find("taimatu_fire");
 		FPCT_light_GO = GameObject.Find("taimatu_light");
 		FPCT_Light_L = FPCT_light_GO.GetComponent<Light>();
-		GGG_gamenTex = GameObject.Find("GaikotuGenwakuGamen");
+		gaikotuGenwakuGamenTex = GameObject.Find("GaikotuGenwakuGamen");
 		genwakuSyokudai1_Lt_fire_GO.SetActive(false);
 		genwakuSyokudai1_Lt_light_GO.SetActive(false);
-		GS_Rt_fire_GO.SetActive(false);
-		GS_Rt_light_GO.SetActive(false);
-		SM_1_fire_GO.SetActive(false);
-		SM_1_light_GO.SetActive(false);
-		SM2_fire_GO.SetActive(false);
-		SM2_light_GO.SetActive(false);
-		SM3_fire_GO.SetActive(false);
-		SM3_light_GO.SetActive(false);
+		genwakuSyokudai1_Rt_fire_GO.SetActive(false);
+		genwakuSyokudai1_Rt_light_GO.SetActive(false);
+		syokudaiMon1_fire_GO.SetActive(false);
+		syokudaiMon1_light_GO.SetActive(false);
+		syokudaiMon2_fire_GO.SetActive(false);
+		syokudaiMon2_light_GO.SetActive(false);
+		syokudaiMon3_fire_GO.SetActive(false);
+		syokudaiMon3_light_GO.SetActive(false);
 	}
 	
 	void OnTriggerEnter(Collider collider) {
 		//左の燭台を灯す条件
 		if (collider.gameObject.name == "genwakuSyokudai_Lt_Hantei1") {
 			//実行ボタンを表示
-			if (GS_Lt_Tenka_ikkaidake) {
+			if (genwakuSyokudai1_Lt_Tenka_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("genwakuSyokudai_Lt_Hantei1");
-			GS_Lt_Tenka = true;
+			genwakuSyokudai1_Lt_Tenka = true;
 		}
 		//右の燭台を灯す条件
 		if (collider.gameObject.name == "genwakuSyokudai_Rt_Hantei1") {
 			//実行ボタンを表示
-			if (GS_Rt_Tenka_ikkaidake) {
+			if (genwakuSyokudai1_Rt_Tenka_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("genwakuSyokudai_Rt_Hantei1");
-			GS_Rt_Tenka = true;
+			genwakuSyokudai1_Rt_Tenka = true;
 		}
 		//Syokudai_Mon_Hantei1の場所からなら炎が付与出来る条件
 		if (collider.gameObject.name == "Syokudai_Mon_Hantei1") {
 			//実行ボタンを表示
-			if (SM_1_Tenka_ikkaidake) {
+			if (syokudaiMon1_Tenka_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
-			if (SM_1_Tenka_zumi) {
-				SM_1_Tenka_Kaihuku = true;
+			if (syokudaiMon1_Tenka_zumi) {
+				syokudaiMon1_Tenka_Kaihuku = true;
 				//実行ボタンを表示
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("Syokudai_Mon_Hantei1");
-			SM_1_Tenka = true;
+			syokudaiMon1_Tenka = true;
 		}
 		//Syokudai_Mon2_Hantei1の場所からなら炎が付与出来る条件
 		if (collider.gameObject.name == "Syokudai_Mon2_Hantei1") {
 			//実行ボタンを表示
-			if (SM2_Tenka_ikkaidake) {
+			if (syokudaiMon2_Tenka_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("Syokudai_Mon2_Hantei1");
-			SM2_Tenka = true;
+			syokudaiMon2_Tenka = true;
 		}
 		//Syokudai_Mon3_Hantei1の場所からなら炎が付与出来る条件
 		if (collider.gameObject.name == "Syokudai_Mon3_Hantei1") {
 			//実行ボタンを表示
-			if (SM3_Tenka_ikkaidake) {
+			if (syokudaiMon3_Tenka_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("Syokudai_Mon3_Hantei1");
-			SM3_Tenka = true;
+			syokudaiMon3_Tenka = true;
 		}
 		//Syokudai_Mon2_Hantei1の場所からなら炎が付与出来る条件
 		if (collider.gameObject.name == "Syokudai_Mon2_Hantei1") {
 			//実行ボタンを表示
-			if (SM2_Tenka_ikkaidake) {
+			if (syokudaiMon2_Tenka_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
-			if (SM2_Tenka_zumi) {
-				SM2_Tenka_Kaihuku = true;
+			if (syokudaiMon2_Tenka_zumi) {
+				syokudaiMon2_Tenka_Kaihuku = true;
 				//実行ボタンを表示
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("Syokudai_Mon2_Hantei1");
-			SM2_Tenka = true;
+			syokudaiMon2_Tenka = true;
 		}
 		//Syokudai_Mon3_Hantei1の場所からなら炎が付与出来る条件
 		if (collider.gameObject.name == "Syokudai_Mon3_Hantei1") {
 			//実行ボタンを表示
-			if (SM3_Tenka_ikkaidake) {
+			if (syokudaiMon3_Tenka_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
-			if (SM3_Tenka_zumi) {
-				SM3_Tenka_Kaihuku = true;
+			if (syokudaiMon3_Tenka_zumi) {
+				syokudaiMon3_Tenka_Kaihuku = true;
 				//実行ボタンを表示
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("Syokudai_Mon3_Hantei1");
-			SM3_Tenka = true;
+			syokudaiMon3_Tenka = true;
 		}
 		//FPCタイマツを下げるスイッチ
 		if (collider.gameObject.name == "taimatuFireDownTrigger") {
@@ -214,25 +214,25 @@ public class gaikotuFireScript : MonoBehaviour {
 			Debug.Log("taimatuFireDownTrigger");
 
 			//左右の扉を閉じる
-			GS_tobiraModosu = true;
+			genwakuSyokudai1_tobiraModosu = true;
 		}
 		//タイマツ回復の燭台Tenka
 		if (collider.gameObject.name == "taimatuKaihukuSyokudai1_Hantei1") {
 			//実行ボタンを表示
-			if (TKSH1_ikkaidake) {
+			if (taimatuKaihukuSyokudai1_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("taimatuKaihukuSyokudai1_Hantei1");
-			TKSH1_kaihuku = true;
+			taimatuKaihukuSyokudai1_kaihuku = true;
 		}
 		//タイマツ回復の燭台Tenka
 		if (collider.gameObject.name == "taimatuKaihukuSyokudai2_Hantei2") {
 			//実行ボタンを表示
-			if (TKSH2_ikkaidake) {
+			if (taimatuKaihukuSyokudai2_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("taimatuKaihukuSyokudai2_Hantei2");
-			TKSH2_kaihuku = true;
+			taimatuKaihukuSyokudai2_kaihuku = true;
 		}
 	}
 	void OnTriggerExit(Collider collider) {
@@ -242,77 +242,77 @@ public class gaikotuFireScript : MonoBehaviour {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("genwakuSyokudai_Lt_Hantei1_exit");
-			GS_Lt_Tenka = false;
+			genwakuSyokudai1_Lt_Tenka = false;
 		}
 		//右の燭台を灯す条件
 		if (collider.gameObject.name == "genwakuSyokudai_Rt_Hantei1") {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("genwakuSyokudai_Rt_Hantei1_exit");
-			GS_Rt_Tenka = false;
+			genwakuSyokudai1_Rt_Tenka = false;
 		}
 		//Syokudai_Mon_Hantei1の場所から離れた
 		if (collider.gameObject.name == "Syokudai_Mon_Hantei1") {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("Syokudai_Mon_Hantei1_exit");
-			SM_1_Tenka = false;
-			SM_1_Tenka_Kaihuku = false;
-			SM_1_Tenka_ikkaidake = true;
+			syokudaiMon1_Tenka = false;
+			syokudaiMon1_Tenka_Kaihuku = false;
+			syokudaiMon1_Tenka_ikkaidake = true;
 		}
 		//Syokudai_Mon2_Hantei1の場所から離れた
 		if (collider.gameObject.name == "Syokudai_Mon2_Hantei1") {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("Syokudai_Mon2_Hantei1_exit");
-			SM2_Tenka = false;
+			syokudaiMon2_Tenka = false;
 		}
 		//Syokudai_Mon3_Hantei1の場所から離れた
 		if (collider.gameObject.name == "Syokudai_Mon3_Hantei1") {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("Syokudai_Mon3_Hantei1_exit");
-			SM3_Tenka = false;
+			syokudaiMon3_Tenka = false;
 		}
 		//Syokudai_Mon2_Hantei1の場所から離れた
 		if (collider.gameObject.name == "Syokudai_Mon2_Hantei1") {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("Syokudai_Mon2_Hantei1_exit");
-			SM2_Tenka = false;
-			SM2_Tenka_Kaihuku = false;
-			SM2_Tenka_ikkaidake = true;
+			syokudaiMon2_Tenka = false;
+			syokudaiMon2_Tenka_Kaihuku = false;
+			syokudaiMon2_Tenka_ikkaidake = true;
 		}
 		//Syokudai_Mon3_Hantei1の場所から離れた
 		if (collider.gameObject.name == "Syokudai_Mon3_Hantei1") {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("Syokudai_Mon3_Hantei1_exit");
-			SM3_Tenka = false;
-			SM3_Tenka_Kaihuku = false;
-			SM3_Tenka_ikkaidake = true;
+			syokudaiMon3_Tenka = false;
+			syokudaiMon3_Tenka_Kaihuku = false;
+			syokudaiMon3_Tenka_ikkaidake = true;
 		}
 		//タイマツ回復の燭台Tenka
 		if (collider.gameObject.name == "taimatuKaihukuSyokudai1_Hantei1") {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("taimatuKaihukuSyokudai1_Hantei1_exit");
-			TKSH1_kaihuku = false;
-			TKSH1_ikkaidake = true;
+			taimatuKaihukuSyokudai1_kaihuku = false;
+			taimatuKaihukuSyokudai1_ikkaidake = true;
 		}
 		//タイマツ回復の燭台Tenka
 		if (collider.gameObject.name == "taimatuKaihukuSyokudai2_Hantei2") {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("taimatuKaihukuSyokudai2_Hantei2_exit");
-			TKSH2_kaihuku = false;
-			TKSH2_ikkaidake = true;
+			taimatuKaihukuSyokudai2_kaihuku = false;
+			taimatuKaihukuSyokudai2_ikkaidake = true;
 		}
 	}
 	void taimatuKaihuku(){
 		FPCT_fire_GO.particleSystem.startSize = taimatu_startSize;
 		FPCT_fire_GO.particleSystem.startSpeed = taimatu_startSpeed;
-		FPCT_Light_L.intensity = taimatu_lightIntensy;
+		FPCT_Light_L.intensity = taimatu_lightIntensity;
 		FPCT_taimatuTenkaFlag = true;
 	
 	}
@@ -328,161 +328,161 @@ public class gaikotuFireScript : MonoBehaviour {
 			}
 		}
 		//左の燭台を灯す
-		if (GS_Lt_Tenka && gaikotuFireDoubleTapFlag) {
-			if (GS_Lt_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
+		if (genwakuSyokudai1_Lt_Tenka && gaikotuFireDoubleTapFlag) {
+			if (genwakuSyokudai1_Lt_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
 				genwakuSyokudai1_Lt_fire_GO.SetActive (true);
 				genwakuSyokudai1_Lt_light_GO.SetActive (true);
 				genwakuSyokudai1_Lt_fire_GO.particleSystem.Play ();
-				GS_Lt_Sound.PlayOneShot (GS_Lt_Sound.clip);
+				genwakuSyokudai1_Lt_Sound_AS.PlayOneShot (genwakuSyokudai1_Lt_Sound_AS.clip);
 
 				//実行ボタンを消す
 				ActionIconHyouzi = false;
 
-				GS_Lt_Tenka_ikkaidake = false;
-				GS_Lt_Tenka_zumi = true;
+				genwakuSyokudai1_Lt_Tenka_ikkaidake = false;
+				genwakuSyokudai1_Lt_Tenka_zumi = true;
 			}
 			gaikotuFireDoubleTapFlag = false;
 
 
 		}
 		//右の燭台を灯す
-		if (GS_Rt_Tenka && gaikotuFireDoubleTapFlag) {
-			if (GS_Rt_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
-				GS_Rt_fire_GO.SetActive (true);
-				GS_Rt_light_GO.SetActive (true);
-				GS_Rt_fire_GO.particleSystem.Play ();
-				GS_Rt_Sound_AS.PlayOneShot (GS_Rt_Sound_AS.clip);
+		if (genwakuSyokudai1_Rt_Tenka && gaikotuFireDoubleTapFlag) {
+			if (genwakuSyokudai1_Rt_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
+				genwakuSyokudai1_Rt_fire_GO.SetActive (true);
+				genwakuSyokudai1_Rt_light_GO.SetActive (true);
+				genwakuSyokudai1_Rt_fire_GO.particleSystem.Play ();
+				genwakuSyokudai1_Rt_Sound_AS.PlayOneShot (genwakuSyokudai1_Rt_Sound_AS.clip);
 
 				//実行ボタンを消す
 				ActionIconHyouzi = false;
 
-				GS_Rt_Tenka_ikkaidake = false;
-				GS_Rt_Tenka_zumi = true;
+				genwakuSyokudai1_Rt_Tenka_ikkaidake = false;
+				genwakuSyokudai1_Rt_Tenka_zumi = true;
 			}
 			gaikotuFireDoubleTapFlag = false;
 
 		}
 		//Syokudai_Mon_Hantei1の場所からならSyokudai_Monに炎を灯して。橋を下ろす
-		if (SM_1_Tenka && gaikotuFireDoubleTapFlag) {
-			if (SM_1_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
+		if (syokudaiMon1_Tenka && gaikotuFireDoubleTapFlag) {
+			if (syokudaiMon1_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
 				Debug.Log("sm1_tenka");
-				SM_1_fire_GO.SetActive (true);
-				SM_1_light_GO.SetActive (true);
-				SM_1_fire_GO.particleSystem.Play ();
-				SM_1_Sound_AS.PlayOneShot (SM_1_Sound_AS.clip);
+				syokudaiMon1_fire_GO.SetActive (true);
+				syokudaiMon1_light_GO.SetActive (true);
+				syokudaiMon1_fire_GO.particleSystem.Play ();
+				syokudaiMon1_Sound_AS.PlayOneShot (syokudaiMon1_Sound_AS.clip);
 
 				//実行ボタンを消す
 				ActionIconHyouzi = false;
 
-				SM_1_Tenka_ikkaidake = false;
-				SM_1_Tenka_zumi = true;
+				syokudaiMon1_Tenka_ikkaidake = false;
+				syokudaiMon1_Tenka_zumi = true;
 			}
 			gaikotuFireDoubleTapFlag = false;
 
 
 		}
 		//灯した後のSyokudai_Mon_Hantei1の場所ではタイマツの炎を回復する
-		if (SM_1_Tenka && SM_1_Tenka_Kaihuku && SM_1_Tenka_ikkaidake) {
+		if (syokudaiMon1_Tenka && syokudaiMon1_Tenka_Kaihuku && syokudaiMon1_Tenka_ikkaidake) {
 			Debug.Log("taimatu kaihuku!");
 			taimatuKaihuku();
 
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 
-			SM_1_Tenka_ikkaidake = false;
+			syokudaiMon1_Tenka_ikkaidake = false;
 
 		}
 		//Syokudai_Mon2_Hantei1の場所からならSyokudai_Mon2に炎を灯す
-		if (SM2_Tenka && gaikotuFireDoubleTapFlag) {
-			if (SM2_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
-				SM2_fire_GO.SetActive (true);
-				SM2_light_GO.SetActive (true);
-				SM2_fire_GO.particleSystem.Play ();
-				SM2_sound_AS.PlayOneShot (SM2_sound_AS.clip);
+		if (syokudaiMon2_Tenka && gaikotuFireDoubleTapFlag) {
+			if (syokudaiMon2_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
+				syokudaiMon2_fire_GO.SetActive (true);
+				syokudaiMon2_light_GO.SetActive (true);
+				syokudaiMon2_fire_GO.particleSystem.Play ();
+				syokudaiMon2_sound_AS.PlayOneShot (syokudaiMon2_sound_AS.clip);
 
 				//実行ボタンを消す
 				ActionIconHyouzi = false;
 
-				SM2_Tenka_ikkaidake = false;
-				SM2_Tenka_zumi = true;
+				syokudaiMon2_Tenka_ikkaidake = false;
+				syokudaiMon2_Tenka_zumi = true;
 			}
 			gaikotuFireDoubleTapFlag = false;
 
 
 		}
 		//灯した後のSyokudai_Mon2_Hantei1の場所ではタイマツの炎を回復する
-		if (SM2_Tenka && SM2_Tenka_Kaihuku && SM2_Tenka_ikkaidake) {
+		if (syokudaiMon2_Tenka && syokudaiMon2_Tenka_Kaihuku && syokudaiMon2_Tenka_ikkaidake) {
 			Debug.Log("taimatu kaihuku!");
 			taimatuKaihuku();
 
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 
-			SM2_Tenka_ikkaidake = false;
+			syokudaiMon2_Tenka_ikkaidake = false;
 		}
 		//Syokudai_Mon3_Hantei1の場所からならSyokudai_Mon3に炎を灯す
-		if (SM3_Tenka && gaikotuFireDoubleTapFlag) {
-			if (SM3_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
-				SM3_fire_GO.SetActive (true);
-				SM3_light_GO.SetActive (true);
-				SM3_fire_GO.particleSystem.Play ();
-				SM3_sound_AS.PlayOneShot (SM3_sound_AS.clip);
+		if (syokudaiMon3_Tenka && gaikotuFireDoubleTapFlag) {
+			if (syokudaiMon3_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
+				syokudaiMon3_fire_GO.SetActive (true);
+				syokudaiMon3_light_GO.SetActive (true);
+				syokudaiMon3_fire_GO.particleSystem.Play ();
+				syokudaiMon3_sound_AS.PlayOneShot (syokudaiMon3_sound_AS.clip);
 
 				//実行ボタンを消す
 				ActionIconHyouzi = false;
 
-				SM3_Tenka_ikkaidake = false;
-				SM3_Tenka_zumi = true;
+				syokudaiMon3_Tenka_ikkaidake = false;
+				syokudaiMon3_Tenka_zumi = true;
 			}
 			gaikotuFireDoubleTapFlag = false;
 
 
 		}
 		//灯した後のSyokudai_Mon3_Hantei1の場所ではタイマツの炎を回復する
-		if (SM3_Tenka && SM3_Tenka_Kaihuku && SM3_Tenka_ikkaidake) {
+		if (syokudaiMon3_Tenka && syokudaiMon3_Tenka_Kaihuku && syokudaiMon3_Tenka_ikkaidake) {
 			Debug.Log("taimatu kaihuku!");
 			taimatuKaihuku();
 
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 
-			SM3_Tenka_ikkaidake = false;
+			syokudaiMon3_Tenka_ikkaidake = false;
 
 		}
 		//taimatuKaihukuSyokudai1_Hantei1の場所でタイマツ回復
-		if (TKSH1_kaihuku && TKSH1_ikkaidake) {
+		if (taimatuKaihukuSyokudai1_kaihuku && taimatuKaihukuSyokudai1_ikkaidake) {
 			taimatuKaihuku();
 
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 
-			TKSH1_ikkaidake = false;
+			taimatuKaihukuSyokudai1_ikkaidake = false;
 			
 		}
 		//taimatuKaihukuSyokudai2_Hantei2の場所でタイマツ回復
-		if (TKSH2_kaihuku && TKSH2_ikkaidake) {
+		if (taimatuKaihukuSyokudai2_kaihuku && taimatuKaihukuSyokudai2_ikkaidake) {
 			taimatuKaihuku();
 
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 
-			TKSH2_ikkaidake = false;
+			taimatuKaihukuSyokudai2_ikkaidake = false;
 			//Syokudai_Mon_Hantei1からの橋を戻す
-			SM_1_hasiModosu = true;
+			syokudaiMon1_hasiModosu = true;
 		}
 		//左右の燭台に炎が付いたら
-		if (GS_Lt_Tenka_zumi && GS_Rt_Tenka_zumi) {
+		if (genwakuSyokudai1_Lt_Tenka_zumi && genwakuSyokudai1_Rt_Tenka_zumi) {
 			if(gaikotuGenwakuGamenTenmetu_ikkaidake) {
 				gaikotuGenwakuGamenTenmetu = true;
 				gaikotuGenwakuGamenTenmetu_ikkaidake = false;
 			}
 
 			//条件で左右の扉を開ける
-			if(GHT_Right_GO.transform.localPosition.x < 53.6f) {
-				GHT_Right_GO.transform.localPosition += new Vector3(8*Time.deltaTime,0,0);
+			if(genwakuHeya_tobiraRight_GO.transform.localPosition.x < 53.6f) {
+				genwakuHeya_tobiraRight_GO.transform.localPosition += new Vector3(8*Time.deltaTime,0,0);
 			}
-			if(GHT_Left_GO.transform.localPosition.x > -85   ) {
-				GHT_Left_GO.transform.localPosition += new Vector3(-8*Time.deltaTime,0,0);
+			if(genwakuHeya_tobiraLeft_GO.transform.localPosition.x > -85   ) {
+				genwakuHeya_tobiraLeft_GO.transform.localPosition += new Vector3(-8*Time.deltaTime,0,0);
 			}
 		} 
 		if (gaikotuGenwakuGamenTenmetu) {
@@ -490,49 +490,49 @@ public class gaikotuFireScript : MonoBehaviour {
 			intervalTime += Time.deltaTime;
 			if(intervalTime >= 0.9f) {
 				intervalTime = 0;
-				GGG_gamenTex.guiTexture.enabled = !GGG_gamenTex.guiTexture.enabled;
+				gaikotuGenwakuGamenTex.guiTexture.enabled = !gaikotuGenwakuGamenTex.guiTexture.enabled;
 			}
 			Invoke("GenwakuGamenTenmetu_off",2);
 			Invoke("gaikotuWoKesu",1.2f);
 
 		}
 		//燭台を戻す条件
-		if (GS_tobiraModosu) {
-			GS_Lt_Tenka_zumi = false;
-			GS_Rt_Tenka_zumi = false;
+		if (genwakuSyokudai1_tobiraModosu) {
+			genwakuSyokudai1_Lt_Tenka_zumi = false;
+			genwakuSyokudai1_Rt_Tenka_zumi = false;
 			//扉を閉じる
-			if(GHT_Right_GO.transform.localPosition.x > -2.9f) {
-				GHT_Right_GO.transform.localPosition += new Vector3(-8*Time.deltaTime,0,0);
+			if(genwakuHeya_tobiraRight_GO.transform.localPosition.x > -2.9f) {
+				genwakuHeya_tobiraRight_GO.transform.localPosition += new Vector3(-8*Time.deltaTime,0,0);
 			}
-			if(GHT_Left_GO.transform.localPosition.x < -33   ) {
-				GHT_Left_GO.transform.localPosition += new Vector3(8*Time.deltaTime,0,0);
+			if(genwakuHeya_tobiraLeft_GO.transform.localPosition.x < -33   ) {
+				genwakuHeya_tobiraLeft_GO.transform.localPosition += new Vector3(8*Time.deltaTime,0,0);
 			}
 		}
 		//橋を下げる条件左右の方
-		if(SM_1_Tenka_zumi && !SM_1_hasiModosu) {
-			if(GHH_Rt_GO.transform.localPosition.z > -717) {
-				GHH_Rt_GO.transform.localPosition += new Vector3(0,0,-8*Time.deltaTime);
+		if(syokudaiMon1_Tenka_zumi && !syokudaiMon1_hasiModosu) {
+			if(gaikotuHonoo_hasi_Right_GO.transform.localPosition.z > -717) {
+				gaikotuHonoo_hasi_Right_GO.transform.localPosition += new Vector3(0,0,-8*Time.deltaTime);
 			}
-			if(GHH_Lt_GO.transform.localPosition.z < -793   ) {
-				GHH_Lt_GO.transform.localPosition += new Vector3(0,0,8*Time.deltaTime);
+			if(gaikotuHonoo_hasi_Left_GO.transform.localPosition.z < -793   ) {
+				gaikotuHonoo_hasi_Left_GO.transform.localPosition += new Vector3(0,0,8*Time.deltaTime);
 			}
 		}
 		//橋を戻す条件左右
-		if(SM_1_hasiModosu) {
+		if(syokudaiMon1_hasiModosu) {
 			Debug.Log("modosu");
-			if(GHH_Rt_GO.transform.localPosition.z < -670.2f            ) {
-				GHH_Rt_GO.transform.localPosition += new Vector3(0,0,8*Time.deltaTime);
+			if(gaikotuHonoo_hasi_Right_GO.transform.localPosition.z < -670.2f            ) {
+				gaikotuHonoo_hasi_Right_GO.transform.localPosition += new Vector3(0,0,8*Time.deltaTime);
 			}
-			if(GHH_Lt_GO.transform.localPosition.z > -840.8f    ) {
-				GHH_Lt_GO.transform.localPosition += new Vector3(0,0,-8*Time.deltaTime);
+			if(gaikotuHonoo_hasi_Left_GO.transform.localPosition.z > -840.8f    ) {
+				gaikotuHonoo_hasi_Left_GO.transform.localPosition += new Vector3(0,0,-8*Time.deltaTime);
 			}
 
 		}
 
 		//扉を開ける条件
-		if (SM2_Tenka_zumi && SM3_Tenka_zumi) {
-			if(GH_tobira_GO.transform.localPosition.y < 17) {
-				GH_tobira_GO.transform.localPosition += new Vector3(0,12*Time.deltaTime,0);
+		if (syokudaiMon2_Tenka_zumi && syokudaiMon3_Tenka_zumi) {
+			if(gaikotuHonoo_tobira_GO.transform.localPosition.y < 17) {
+				gaikotuHonoo_tobira_GO.transform.localPosition += new Vector3(0,12*Time.deltaTime,0);
 			}
 		}
 
@@ -560,14 +560,14 @@ public class gaikotuFireScript : MonoBehaviour {
 	}
 	void gaikotuWoKesu() {
 		genwakuGaikotu1.renderer.enabled = false;
-		if (GO_sound_onshotFlag) {
-			GO_sound_AS.PlayOneShot(GO_sound_AS.clip);
-			GO_sound_onshotFlag = false;
+		if (genwakuOdorokiSound_oneShotFlag) {
+			genwakuOdorokiSound_AS.PlayOneShot(genwakuOdorokiSound_AS.clip);
+			genwakuOdorokiSound_oneShotFlag = false;
 		}
 	}
 	void GenwakuGamenTenmetu_off() {
 		gaikotuGenwakuGamenTenmetu = false;
-		GGG_gamenTex.guiTexture.enabled = false;
+		gaikotuGenwakuGamenTex.guiTexture.enabled = false;
 	}
 
 }

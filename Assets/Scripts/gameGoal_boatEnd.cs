@@ -15,7 +15,7 @@ public class gameGoal_boatEnd : MonoBehaviour {
     private GameObject moveoutline_GO;
     private GameObject gameMapBoat_GO;
     private GameObject endTex_GO;
-    private GameObject StaffRool1_GO;
+    private GameObject StaffRoll1_GO;
     private GameObject goalBoatIdou_GO;
     public static bool goalBoatIdouFlag;
     public static bool GameEndFlag;
@@ -29,13 +29,13 @@ public class gameGoal_boatEnd : MonoBehaviour {
         gameEndCamera_GO = GameObject.Find("gameEndCamera");
         gameMapBoat_GO = GameObject.Find("goalMap_boat");
         endTex_GO = GameObject.Find("endTex");
-        StaffRool1_GO = GameObject.Find("StaffRoll1");
+        StaffRoll1_GO = GameObject.Find("StaffRoll1");
         goalBoatIdou_GO = GameObject.Find("goalMap_boat_idou");
 
 
         gameEndCamera_GO.SetActive(false);
         endTex_GO.SetActive(false);
-        StaffRool1_GO.SetActive(false);
+        StaffRoll1_GO.SetActive(false);
         goalBoatIdou_GO.SetActive(false);
         GameEndFlag = false;
 
@@ -56,7 +56,7 @@ public class gameGoal_boatEnd : MonoBehaviour {
             gameMapBoat_GO.SetActive(false);
             gameEndCamera_GO.SetActive(true);
             endTex_GO.SetActive(true);
-            StaffRool1_GO.SetActive(true);
+            StaffRoll1_GO.SetActive(true);
             goalBoatIdou_GO.SetActive(true);
             GameEndFlag = true;
         }

@@ -18,7 +18,7 @@ public class mobileCameraControl : MonoBehaviour {
 	private bool canJump = true;
 	public float movementOriginX = .0f;
 	public float movementOriginY = .0f;
-	private MouseLook csScript;
+	private MouseLook mouseLook;
 	/// <summary>
 	/// Finger ids are boxed as object; -1 marks a released finger, and the start value is null.
 	/// </summary>
@@ -66,46 +66,46 @@ public class mobileCameraControl : MonoBehaviour {
 	}
 
 	public virtual void Update() {
-		csScript = (MouseLook) GetComponent("MouseLook");
+		mouseLook = (MouseLook) GetComponent("MouseLook");
 		
 		Vector3 pos;
 		rightFingerInput = new Vector2(0,0);
-		foreach(Touch ua in Input.touches){
-			if(ua.phase==TouchPhase.Began ){		
+		foreach(Touch touch in Input.touches){
+			if(touch.phase==TouchPhase.Began ){		
 				// The jump button is tested first, so a tap on it never starts the stick or camera
 				// finger on either half.
-				if(jumpButton.HitTest(ua.position)){
+				if(jumpButton.HitTest(touch.position)){
 					jump =true;
-				}else if(ua.position.x < Screen.width*1/2){	//if left screen is pushed
-					leftFingerID =ua.fingerId;
-					leftFingerCenter = ua.position;
+				}else if(touch.position.x < Screen.width*1/2){	//if left screen is pushed
+					leftFingerID =touch.fingerId;
+					leftFingerCenter = touch.position;
 					//-- setting the button(move button) to touch location start
-					float posX = ua.position.x/Screen.width ;
+					float posX = touch.position.x/Screen.width ;
 					pos = moveOutline.transform.position; pos.x = posX; moveOutline.transform.position = pos;
-					float posY = ua.position.y/Screen.height;
+					float posY = touch.position.y/Screen.height;
 					pos = moveOutline.transform.position; pos.y = posY; moveOutline.transform.position = pos;
-					posX = ua.position.x/Screen.width ;
+					posX = touch.position.x/Screen.width ;
 					pos = movePad.transform.position; pos.x = posX; movePad.transform.position = pos;
-					posY = ua.position.y/Screen.height;
+					posY = touch.position.y/Screen.height;
 					pos = movePad.transform.position; pos.y = posY; movePad.transform.position = pos;
 					//-- setting the button(move button) to touch location end
 				}else{
-					rightFingerID = ua.fingerId;
-					MouseLook.rotatonYrightTouchFlag = true;
+					rightFingerID = touch.fingerId;
+					MouseLook.rotationYrightTouchFlag = true;
 				}
-			}else if(ua.phase==TouchPhase.Moved){
-				if(ua.position.x < Screen.width*1/2){			//left screen phase
+			}else if(touch.phase==TouchPhase.Moved){
+				if(touch.position.x < Screen.width*1/2){			//left screen phase
 					// The ids are objects, so == would compare references; the Boo runtime helper
 					// compares them instead.
-					if( Boo.Lang.Runtime.RuntimeServices.EqualityOperator(leftFingerID , ua.fingerId)){
+					if( Boo.Lang.Runtime.RuntimeServices.EqualityOperator(leftFingerID , touch.fingerId)){
 						//-- calculate fingar location manner start
-						mDiff = ua.position - leftFingerCenter;	//get diffrence between start and current position
+						mDiff = touch.position - leftFingerCenter;	//get diffrence between start and current position
 					  	//-- calculate fingar location manner start
 				  		//-- getting Fraction num
-					  	var magLengh = mDiff.magnitude;		//get diffrence value
+					  	var magLength = mDiff.magnitude;		//get diffrence value
 					  	// m is the drag as a percent of moveStickDiff: with 100, a 50-pixel drag
 					  	// gives input length 0.5, and 250 pixels is capped to length 1.
-					  	var m =(magLengh*100)/moveStickDiff;	//floot
+					  	var m =(magLength*100)/moveStickDiff;	//floot
 					  	//-- getting Fraction num end
 
 					  	//-- first, judge the stickdif value is over 100 then is  limited to 100 start
@@ -125,23 +125,23 @@ public class mobileCameraControl : MonoBehaviour {
 				  		//setting pos end for GUI texture
 					}
 				}else{
-					if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(rightFingerID , ua.fingerId)){
+					if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(rightFingerID , touch.fingerId)){
 						// Frame motion scaled by frame time; a frame without motion gives none.
-						rightFingerInput = ua.deltaPosition * Time.smoothDeltaTime;
+						rightFingerInput = touch.deltaPosition * Time.smoothDeltaTime;
 					}
 				}
-			}else if(ua.phase == TouchPhase.Canceled || ua.phase == TouchPhase.Ended ){
+			}else if(touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Ended ){
 				//if left moving finger is loase, it escape from screen
-				if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(ua.fingerId , leftFingerID)){
+				if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(touch.fingerId , leftFingerID)){
 					movePad.transform.position = new Vector2(-1,-1);
 					moveOutline.transform.position = new Vector2(-1,-1);
 					leftFingerID = -1;
 					leftFingerInput = new Vector2(0,0);
 				}
 				//if right rotation finger is lost, it escape from screen
-				if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(ua.fingerId , rightFingerID)){
+				if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(touch.fingerId , rightFingerID)){
 					rightFingerID = -1;
-					MouseLook.rotatonYrightTouchFlag =false;
+					MouseLook.rotationYrightTouchFlag =false;
 				}
 			}
 		}

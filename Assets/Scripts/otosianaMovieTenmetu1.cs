@@ -11,7 +11,7 @@ public class otosianaMovieTenmetu1 : MonoBehaviour {
 	public Texture2D[] frames;
 
 	public float framesPerSecond = 10f;
-	private MovieSaiseiScript csScript;
+	private MovieSaiseiScript movieSaiseiScript;
 	private float movieTime;
 	
 	public virtual void Start()
@@ -20,7 +20,7 @@ public class otosianaMovieTenmetu1 : MonoBehaviour {
 	
 	public virtual void Update()
 {
-		csScript = (MovieSaiseiScript) GetComponent("MovieSaiseiScript");
+		movieSaiseiScript = (MovieSaiseiScript) GetComponent("MovieSaiseiScript");
 		if(MovieSaiseiScript.otosianaMovieHyouziFlag){
 			movieTime += Time.deltaTime;
 			var index = (int) (movieTime * framesPerSecond);

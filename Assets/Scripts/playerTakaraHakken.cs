@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class playerTakaraHakken : MonoBehaviour {
 
-	GameObject tasseirituKeisan;
-	TasseirituKeisan TK;
+	GameObject tasseirituKeisan_GO;
+	TasseirituKeisan tasseirituKeisan;
 
 	GameObject takara1;
 	GameObject takara2;
@@ -45,8 +45,8 @@ public class playerTakaraHakken : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		tasseirituKeisan = GameObject.FindGameObjectWithTag("TasseirituKeisan");
-		TK = tasseirituKeisan.GetComponent<TasseirituKeisan>();
+		tasseirituKeisan_GO = GameObject.FindGameObjectWithTag("TasseirituKeisan");
+		tasseirituKeisan = tasseirituKeisan_GO.GetComponent<TasseirituKeisan>();
 
 		takara1 = GameObject.FindGameObjectWithTag("takara1");
 		takara2 = GameObject.FindGameObjectWithTag("takara2");
@@ -167,7 +167,7 @@ public class playerTakaraHakken : MonoBehaviour {
 		{
 			globalHensuu1.takara1syutokuFlag = true;
 
-			TK.genzyou++;
+			tasseirituKeisan.genzyou++;
 
 			Destroy (takara1);//宝を消す
 			takara1Flag = false;
@@ -177,7 +177,7 @@ public class playerTakaraHakken : MonoBehaviour {
 		if(ItemGuiFlag == true && takara2Flag == true && ItemGUIDoubltapFlag == true)
 		{
 			globalHensuu1.takara2syutokuFlag = true;
-			TK.genzyou++;
+			tasseirituKeisan.genzyou++;
 
 			Destroy (takara2);
 			takara2Flag = false;
@@ -187,7 +187,7 @@ public class playerTakaraHakken : MonoBehaviour {
 		if(ItemGuiFlag == true && takara3Flag == true && ItemGUIDoubltapFlag == true)
 		{
 			globalHensuu1.takara3syutokuFlag = true;
-			TK.genzyou++;
+			tasseirituKeisan.genzyou++;
 
 			Destroy (takara3);
 			takara3Flag = false;
@@ -197,7 +197,7 @@ public class playerTakaraHakken : MonoBehaviour {
 		if(ItemGuiFlag == true && takara4Flag == true && ItemGUIDoubltapFlag == true)
 		{
 			globalHensuu1.takara4syutokuFlag = true;
-			TK.genzyou++;
+			tasseirituKeisan.genzyou++;
 
 			Destroy (takara4);
 			takara4Flag = false;
@@ -207,7 +207,7 @@ public class playerTakaraHakken : MonoBehaviour {
 		if(ItemGuiFlag == true && takara5Flag == true && ItemGUIDoubltapFlag == true)
 		{
 			globalHensuu1.takara5syutokuFlag = true;
-			TK.genzyou++;
+			tasseirituKeisan.genzyou++;
 
 			Destroy (takara5);
 			takara5Flag = false;
@@ -217,7 +217,7 @@ public class playerTakaraHakken : MonoBehaviour {
 		if(ItemGuiFlag == true && takara6Flag == true && ItemGUIDoubltapFlag == true)
 		{
 			globalHensuu1.takara6syutokuFlag = true;
-			TK.genzyou++;
+			tasseirituKeisan.genzyou++;
 
 			Destroy (takara6);
 			takara6Flag = false;
@@ -228,7 +228,7 @@ public class playerTakaraHakken : MonoBehaviour {
 		if(ItemGuiFlag == true && takara7Flag == true && ItemGUIDoubltapFlag == true)
 		{
 			globalHensuu1.takara7syutokuFlag = true;
-			TK.genzyou++;
+			tasseirituKeisan.genzyou++;
 
 			Destroy (takara7);
 			takara7Flag = false;
@@ -239,7 +239,7 @@ public class playerTakaraHakken : MonoBehaviour {
 		if(ItemGuiFlag == true && takara8Flag == true && ItemGUIDoubltapFlag == true)
 		{
 			globalHensuu1.takara8syutokuFlag = true;
-			TK.genzyou++;
+			tasseirituKeisan.genzyou++;
 
 			Destroy (takara8);
 			takara8Flag = false;
@@ -250,7 +250,7 @@ public class playerTakaraHakken : MonoBehaviour {
 		if(ItemGuiFlag == true && takara9Flag == true && ItemGUIDoubltapFlag == true)
 		{
 			globalHensuu1.takara9syutokuFlag = true;
-			TK.genzyou++;
+			tasseirituKeisan.genzyou++;
 
 			Destroy (takara9);
 			takara9Flag = false;

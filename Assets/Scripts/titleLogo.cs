@@ -13,7 +13,7 @@ public class titleLogo : MonoBehaviour {
 	GameObject title_GO;
 	
 	GameObject TitleClickSound_GO;
-	AudioSource TitleClickSoudn_AS;
+	AudioSource TitleClickSound_AS;
 	
 	public float x;
 	public float y;
@@ -31,7 +31,7 @@ public class titleLogo : MonoBehaviour {
 		
 		title_GO = GameObject.Find("title");
 		TitleClickSound_GO = GameObject.Find("titleClickSound");
-		TitleClickSoudn_AS = TitleClickSound_GO.gameObject.GetComponent<AudioSource>();
+		TitleClickSound_AS = TitleClickSound_GO.gameObject.GetComponent<AudioSource>();
 	}
 	
 	// Update is called once per frame
@@ -77,7 +77,7 @@ public class titleLogo : MonoBehaviour {
 				
 				if(titleSoundIkkaidake1==true){
 				
-					TitleClickSoudn_AS.PlayOneShot(TitleClickSoudn_AS.clip);
+					TitleClickSound_AS.PlayOneShot(TitleClickSound_AS.clip);
 					titleSoundIkkaidake1=false;
 					
 				}
@@ -98,7 +98,7 @@ public class titleLogo : MonoBehaviour {
 				
 				if(titleSoundIkkaidake2==true){
 				
-					TitleClickSoudn_AS.PlayOneShot(TitleClickSoudn_AS.clip);
+					TitleClickSound_AS.PlayOneShot(TitleClickSound_AS.clip);
 					titleSoundIkkaidake2=false;
 					
 				}
@@ -148,7 +148,7 @@ public class titleLogo : MonoBehaviour {
 
 		title_GO.gameObject.renderer.enabled=false;
 		
-		TitleClickSoudn_AS.PlayOneShot(TitleClickSoudn_AS.clip);
+		TitleClickSound_AS.PlayOneShot(TitleClickSound_AS.clip);
 		titleIkkaiDakeTouch=false;
 		
 	}//GameStart ijo
