@@ -20,34 +20,34 @@ public class gaikotuFireScript : MonoBehaviour {
 	bool genwakuSyokudai1_Lt_Tenka_zumi = false;
 	bool genwakuSyokudai1_Rt_Tenka_zumi = false;
 	bool genwakuSyokudai1_tobiraModosu = false;
-	GameObject syokudaiMon1_fire_GO;
-	GameObject syokudaiMon1_light_GO;
-	GameObject syokudaiMon1_Sound_GO;
-	AudioSource syokudaiMon1_Sound_AS;
+	GameObject SM_1_fire_GO;
+	GameObject SM_1_light_GO;
+	GameObject SM_1_Sound_GO;
+	AudioSource SM_1_Sound_AS;
 	GameObject gaikotuHonoo_hasi_Right_GO;
 	GameObject gaikotuHonoo_hasi_Left_GO;
-	bool syokudaiMon1_Tenka = false;
-	bool syokudaiMon1_Tenka_ikkaidake = true;
-	bool syokudaiMon1_Tenka_zumi = false;
-	bool syokudaiMon1_hasiModosu = false;
-	bool syokudaiMon1_Tenka_Kaihuku = false;
-	GameObject syokudaiMon2_fire_GO;
-	GameObject syokudaiMon2_light_GO;
-	GameObject syokudaiMon2_sound_GO;
-	AudioSource syokudaiMon2_sound_AS;
-	GameObject syokudaiMon3_fire_GO;
-	GameObject syokudaiMon3_light_GO;
-	GameObject syokudaiMon3_sound_GO;
-	AudioSource syokudaiMon3_sound_AS;
+	bool SM_1_Tenka = false;
+	bool SM_1_Tenka_ikkaidake = true;
+	bool SM_1_Tenka_zumi = false;
+	bool SM_1_hasiModosu = false;
+	bool SM_1_Tenka_Kaihuku = false;
+	GameObject SM2_fire_GO;
+	GameObject SM2_light_GO;
+	GameObject SM2_sound_GO;
+	AudioSource SM2_sound_AS;
+	GameObject SM3_fire_GO;
+	GameObject SM3_light_GO;
+	GameObject SM3_sound_GO;
+	AudioSource SM3_sound_AS;
 	GameObject gaikotuHonoo_tobira_GO;
-	bool syokudaiMon2_Tenka = false;
-	bool syokudaiMon2_Tenka_ikkaidake = true;
-	bool syokudaiMon2_Tenka_Kaihuku = false;
-	bool syokudaiMon3_Tenka = false;
-	bool syokudaiMon3_Tenka_ikkaidake = true;
-	bool syokudaiMon3_Tenka_Kaihuku = false;
-	bool syokudaiMon2_Tenka_zumi = false;
-	bool syokudaiMon3_Tenka_zumi = false;
+	bool SM2_Tenka = false;
+	bool SM2_Tenka_ikkaidake = true;
+	bool SM2_Tenka_Kaihuku = false;
+	bool SM3_Tenka = false;
+	bool SM3_Tenka_ikkaidake = true;
+	bool SM3_Tenka_Kaihuku = false;
+	bool SM2_Tenka_zumi = false;
+	bool SM3_Tenka_zumi = false;
 	GameObject FPCT_fire_GO;
 	GameObject FPCT_light_GO;
 	Light FPCT_Light_L;
@@ -95,22 +95,22 @@ public class gaikotuFireScript : MonoBehaviour {
 		genwakuHeya_tobiraRight_GO = GameObject.Find("genwakuHeya_tobiraRight");
 		genwakuHeya_tobiraLeft_GO = GameObject.Find("genwakuHeya_tobiraLeft");
 
-		syokudaiMon1_fire_GO = GameObject.Find("Syokudai_Mon_Right_fire");
-		syokudaiMon1_light_GO = GameObject.Find("Syokudai_Mon_Right_light");
-		syokudaiMon1_Sound_GO = GameObject.Find("Syokudai_Mon_Right_Sound");
-		syokudaiMon1_Sound_AS = syokudaiMon1_Sound_GO.gameObject.GetComponent<AudioSource>();
+		SM_1_fire_GO = GameObject.Find("Syokudai_Mon_Right_fire");
+		SM_1_light_GO = GameObject.Find("Syokudai_Mon_Right_light");
+		SM_1_Sound_GO = GameObject.Find("Syokudai_Mon_Right_Sound");
+		SM_1_Sound_AS = SM_1_Sound_GO.gameObject.GetComponent<AudioSource>();
 		gaikotuHonoo_hasi_Right_GO = GameObject.Find("gaikotuHonoo_hasi_Right");
 		gaikotuHonoo_hasi_Left_GO = GameObject.Find("gaikotuHonoo_hasi_Left");
 
-		syokudaiMon2_fire_GO = GameObject.Find("Syokudai_Mon2_fire");
-		syokudaiMon2_light_GO = GameObject.Find("Syokudai_Mon2_light");
-		syokudaiMon2_sound_GO = GameObject.Find("Syokudai_Mon2_sound");
-		syokudaiMon2_sound_AS = syokudaiMon2_sound_GO.gameObject.GetComponent<AudioSource>();
+		SM2_fire_GO = GameObject.Find("Syokudai_Mon2_fire");
+		SM2_light_GO = GameObject.Find("Syokudai_Mon2_light");
+		SM2_sound_GO = GameObject.Find("Syokudai_Mon2_sound");
+		SM2_sound_AS = SM2_sound_GO.gameObject.GetComponent<AudioSource>();
 
-		syokudaiMon3_fire_GO = GameObject.Find("Syokudai_Mon3_fire");
-		syokudaiMon3_light_GO = GameObject.Find("Syokudai_Mon3_light");
-		syokudaiMon3_sound_GO = GameObject.Find("Syokudai_Mon3_sound");
-		syokudaiMon3_sound_AS = syokudaiMon3_sound_GO.gameObject.GetComponent<AudioSource>();
+		SM3_fire_GO = GameObject.Find("Syokudai_Mon3_fire");
+		SM3_light_GO = GameObject.Find("Syokudai_Mon3_light");
+		SM3_sound_GO = GameObject.Find("Syokudai_Mon3_sound");
+		SM3_sound_AS = SM3_sound_GO.gameObject.GetComponent<AudioSource>();
 		gaikotuHonoo_tobira_GO = GameObject.Find("gaikotuHonoo_tobira");
 
 		FPCT_fire_GO = GameObject.Find("taimatu_fire");
@@ -121,12 +121,12 @@ public class gaikotuFireScript : MonoBehaviour {
 		genwakuSyokudai1_Lt_light_GO.SetActive(false);
 		genwakuSyokudai1_Rt_fire_GO.SetActive(false);
 		genwakuSyokudai1_Rt_light_GO.SetActive(false);
-		syokudaiMon1_fire_GO.SetActive(false);
-		syokudaiMon1_light_GO.SetActive(false);
-		syokudaiMon2_fire_GO.SetActive(false);
-		syokudaiMon2_light_GO.SetActive(false);
-		syokudaiMon3_fire_GO.SetActive(false);
-		syokudaiMon3_light_GO.SetActive(false);
+		SM_1_fire_GO.SetActive(false);
+		SM_1_light_GO.SetActive(false);
+		SM2_fire_GO.SetActive(false);
+		SM2_light_GO.SetActive(false);
+		SM3_fire_GO.SetActive(false);
+		SM3_light_GO.SetActive(false);
 	}
 	
 	void OnTriggerEnter(Collider collider) {
@@ -151,62 +151,62 @@ public class gaikotuFireScript : MonoBehaviour {
 		//Syokudai_Mon_Hantei1の場所からなら炎が付与出来る条件
 		if (collider.gameObject.name == "Syokudai_Mon_Hantei1") {
 			//実行ボタンを表示
-			if (syokudaiMon1_Tenka_ikkaidake) {
+			if (SM_1_Tenka_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
-			if (syokudaiMon1_Tenka_zumi) {
-				syokudaiMon1_Tenka_Kaihuku = true;
+			if (SM_1_Tenka_zumi) {
+				SM_1_Tenka_Kaihuku = true;
 				//実行ボタンを表示
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("Syokudai_Mon_Hantei1");
-			syokudaiMon1_Tenka = true;
+			SM_1_Tenka = true;
 		}
 		//Syokudai_Mon2_Hantei1の場所からなら炎が付与出来る条件
 		if (collider.gameObject.name == "Syokudai_Mon2_Hantei1") {
 			//実行ボタンを表示
-			if (syokudaiMon2_Tenka_ikkaidake) {
+			if (SM2_Tenka_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("Syokudai_Mon2_Hantei1");
-			syokudaiMon2_Tenka = true;
+			SM2_Tenka = true;
 		}
 		//Syokudai_Mon3_Hantei1の場所からなら炎が付与出来る条件
 		if (collider.gameObject.name == "Syokudai_Mon3_Hantei1") {
 			//実行ボタンを表示
-			if (syokudaiMon3_Tenka_ikkaidake) {
+			if (SM3_Tenka_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("Syokudai_Mon3_Hantei1");
-			syokudaiMon3_Tenka = true;
+			SM3_Tenka = true;
 		}
 		//Syokudai_Mon2_Hantei1の場所からなら炎が付与出来る条件
 		if (collider.gameObject.name == "Syokudai_Mon2_Hantei1") {
 			//実行ボタンを表示
-			if (syokudaiMon2_Tenka_ikkaidake) {
+			if (SM2_Tenka_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
-			if (syokudaiMon2_Tenka_zumi) {
-				syokudaiMon2_Tenka_Kaihuku = true;
+			if (SM2_Tenka_zumi) {
+				SM2_Tenka_Kaihuku = true;
 				//実行ボタンを表示
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("Syokudai_Mon2_Hantei1");
-			syokudaiMon2_Tenka = true;
+			SM2_Tenka = true;
 		}
 		//Syokudai_Mon3_Hantei1の場所からなら炎が付与出来る条件
 		if (collider.gameObject.name == "Syokudai_Mon3_Hantei1") {
 			//実行ボタンを表示
-			if (syokudaiMon3_Tenka_ikkaidake) {
+			if (SM3_Tenka_ikkaidake) {
 				ActionIconHyouzi = true;
 			}
-			if (syokudaiMon3_Tenka_zumi) {
-				syokudaiMon3_Tenka_Kaihuku = true;
+			if (SM3_Tenka_zumi) {
+				SM3_Tenka_Kaihuku = true;
 				//実行ボタンを表示
 				ActionIconHyouzi = true;
 			}
 			Debug.Log("Syokudai_Mon3_Hantei1");
-			syokudaiMon3_Tenka = true;
+			SM3_Tenka = true;
 		}
 		//FPCタイマツを下げるスイッチ
 		if (collider.gameObject.name == "taimatuFireDownTrigger") {
@@ -256,41 +256,41 @@ public class gaikotuFireScript : MonoBehaviour {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("Syokudai_Mon_Hantei1_exit");
-			syokudaiMon1_Tenka = false;
-			syokudaiMon1_Tenka_Kaihuku = false;
-			syokudaiMon1_Tenka_ikkaidake = true;
+			SM_1_Tenka = false;
+			SM_1_Tenka_Kaihuku = false;
+			SM_1_Tenka_ikkaidake = true;
 		}
 		//Syokudai_Mon2_Hantei1の場所から離れた
 		if (collider.gameObject.name == "Syokudai_Mon2_Hantei1") {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("Syokudai_Mon2_Hantei1_exit");
-			syokudaiMon2_Tenka = false;
+			SM2_Tenka = false;
 		}
 		//Syokudai_Mon3_Hantei1の場所から離れた
 		if (collider.gameObject.name == "Syokudai_Mon3_Hantei1") {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("Syokudai_Mon3_Hantei1_exit");
-			syokudaiMon3_Tenka = false;
+			SM3_Tenka = false;
 		}
 		//Syokudai_Mon2_Hantei1の場所から離れた
 		if (collider.gameObject.name == "Syokudai_Mon2_Hantei1") {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("Syokudai_Mon2_Hantei1_exit");
-			syokudaiMon2_Tenka = false;
-			syokudaiMon2_Tenka_Kaihuku = false;
-			syokudaiMon2_Tenka_ikkaidake = true;
+			SM2_Tenka = false;
+			SM2_Tenka_Kaihuku = false;
+			SM2_Tenka_ikkaidake = true;
 		}
 		//Syokudai_Mon3_Hantei1の場所から離れた
 		if (collider.gameObject.name == "Syokudai_Mon3_Hantei1") {
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 			Debug.Log("Syokudai_Mon3_Hantei1_exit");
-			syokudaiMon3_Tenka = false;
-			syokudaiMon3_Tenka_Kaihuku = false;
-			syokudaiMon3_Tenka_ikkaidake = true;
+			SM3_Tenka = false;
+			SM3_Tenka_Kaihuku = false;
+			SM3_Tenka_ikkaidake = true;
 		}
 		//タイマツ回復の燭台Tenka
 		if (collider.gameObject.name == "taimatuKaihukuSyokudai1_Hantei1") {
@@ -363,90 +363,90 @@ public class gaikotuFireScript : MonoBehaviour {
 
 		}
 		//Syokudai_Mon_Hantei1の場所からならSyokudai_Monに炎を灯して。橋を下ろす
-		if (syokudaiMon1_Tenka && gaikotuFireDoubleTapFlag) {
-			if (syokudaiMon1_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
+		if (SM_1_Tenka && gaikotuFireDoubleTapFlag) {
+			if (SM_1_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
 				Debug.Log("sm1_tenka");
-				syokudaiMon1_fire_GO.SetActive (true);
-				syokudaiMon1_light_GO.SetActive (true);
-				syokudaiMon1_fire_GO.particleSystem.Play ();
-				syokudaiMon1_Sound_AS.PlayOneShot (syokudaiMon1_Sound_AS.clip);
+				SM_1_fire_GO.SetActive (true);
+				SM_1_light_GO.SetActive (true);
+				SM_1_fire_GO.particleSystem.Play ();
+				SM_1_Sound_AS.PlayOneShot (SM_1_Sound_AS.clip);
 
 				//実行ボタンを消す
 				ActionIconHyouzi = false;
 
-				syokudaiMon1_Tenka_ikkaidake = false;
-				syokudaiMon1_Tenka_zumi = true;
+				SM_1_Tenka_ikkaidake = false;
+				SM_1_Tenka_zumi = true;
 			}
 			gaikotuFireDoubleTapFlag = false;
 
 
 		}
 		//灯した後のSyokudai_Mon_Hantei1の場所ではタイマツの炎を回復する
-		if (syokudaiMon1_Tenka && syokudaiMon1_Tenka_Kaihuku && syokudaiMon1_Tenka_ikkaidake) {
+		if (SM_1_Tenka && SM_1_Tenka_Kaihuku && SM_1_Tenka_ikkaidake) {
 			Debug.Log("taimatu kaihuku!");
 			taimatuKaihuku();
 
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 
-			syokudaiMon1_Tenka_ikkaidake = false;
+			SM_1_Tenka_ikkaidake = false;
 
 		}
 		//Syokudai_Mon2_Hantei1の場所からならSyokudai_Mon2に炎を灯す
-		if (syokudaiMon2_Tenka && gaikotuFireDoubleTapFlag) {
-			if (syokudaiMon2_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
-				syokudaiMon2_fire_GO.SetActive (true);
-				syokudaiMon2_light_GO.SetActive (true);
-				syokudaiMon2_fire_GO.particleSystem.Play ();
-				syokudaiMon2_sound_AS.PlayOneShot (syokudaiMon2_sound_AS.clip);
+		if (SM2_Tenka && gaikotuFireDoubleTapFlag) {
+			if (SM2_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
+				SM2_fire_GO.SetActive (true);
+				SM2_light_GO.SetActive (true);
+				SM2_fire_GO.particleSystem.Play ();
+				SM2_sound_AS.PlayOneShot (SM2_sound_AS.clip);
 
 				//実行ボタンを消す
 				ActionIconHyouzi = false;
 
-				syokudaiMon2_Tenka_ikkaidake = false;
-				syokudaiMon2_Tenka_zumi = true;
+				SM2_Tenka_ikkaidake = false;
+				SM2_Tenka_zumi = true;
 			}
 			gaikotuFireDoubleTapFlag = false;
 
 
 		}
 		//灯した後のSyokudai_Mon2_Hantei1の場所ではタイマツの炎を回復する
-		if (syokudaiMon2_Tenka && syokudaiMon2_Tenka_Kaihuku && syokudaiMon2_Tenka_ikkaidake) {
+		if (SM2_Tenka && SM2_Tenka_Kaihuku && SM2_Tenka_ikkaidake) {
 			Debug.Log("taimatu kaihuku!");
 			taimatuKaihuku();
 
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 
-			syokudaiMon2_Tenka_ikkaidake = false;
+			SM2_Tenka_ikkaidake = false;
 		}
 		//Syokudai_Mon3_Hantei1の場所からならSyokudai_Mon3に炎を灯す
-		if (syokudaiMon3_Tenka && gaikotuFireDoubleTapFlag) {
-			if (syokudaiMon3_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
-				syokudaiMon3_fire_GO.SetActive (true);
-				syokudaiMon3_light_GO.SetActive (true);
-				syokudaiMon3_fire_GO.particleSystem.Play ();
-				syokudaiMon3_sound_AS.PlayOneShot (syokudaiMon3_sound_AS.clip);
+		if (SM3_Tenka && gaikotuFireDoubleTapFlag) {
+			if (SM3_Tenka_ikkaidake && FPCT_taimatuTenkaFlag) {
+				SM3_fire_GO.SetActive (true);
+				SM3_light_GO.SetActive (true);
+				SM3_fire_GO.particleSystem.Play ();
+				SM3_sound_AS.PlayOneShot (SM3_sound_AS.clip);
 
 				//実行ボタンを消す
 				ActionIconHyouzi = false;
 
-				syokudaiMon3_Tenka_ikkaidake = false;
-				syokudaiMon3_Tenka_zumi = true;
+				SM3_Tenka_ikkaidake = false;
+				SM3_Tenka_zumi = true;
 			}
 			gaikotuFireDoubleTapFlag = false;
 
 
 		}
 		//灯した後のSyokudai_Mon3_Hantei1の場所ではタイマツの炎を回復する
-		if (syokudaiMon3_Tenka && syokudaiMon3_Tenka_Kaihuku && syokudaiMon3_Tenka_ikkaidake) {
+		if (SM3_Tenka && SM3_Tenka_Kaihuku && SM3_Tenka_ikkaidake) {
 			Debug.Log("taimatu kaihuku!");
 			taimatuKaihuku();
 
 			//実行ボタンを消す
 			ActionIconHyouzi = false;
 
-			syokudaiMon3_Tenka_ikkaidake = false;
+			SM3_Tenka_ikkaidake = false;
 
 		}
 		//taimatuKaihukuSyokudai1_Hantei1の場所でタイマツ回復
@@ -468,7 +468,7 @@ public class gaikotuFireScript : MonoBehaviour {
 
 			taimatuKaihukuSyokudai2_ikkaidake = false;
 			//Syokudai_Mon_Hantei1からの橋を戻す
-			syokudaiMon1_hasiModosu = true;
+			SM_1_hasiModosu = true;
 		}
 		//左右の燭台に炎が付いたら
 		if (genwakuSyokudai1_Lt_Tenka_zumi && genwakuSyokudai1_Rt_Tenka_zumi) {
@@ -509,7 +509,7 @@ public class gaikotuFireScript : MonoBehaviour {
 			}
 		}
 		//橋を下げる条件左右の方
-		if(syokudaiMon1_Tenka_zumi && !syokudaiMon1_hasiModosu) {
+		if(SM_1_Tenka_zumi && !SM_1_hasiModosu) {
 			if(gaikotuHonoo_hasi_Right_GO.transform.localPosition.z > -717) {
 				gaikotuHonoo_hasi_Right_GO.transform.localPosition += new Vector3(0,0,-8*Time.deltaTime);
 			}
@@ -518,7 +518,7 @@ public class gaikotuFireScript : MonoBehaviour {
 			}
 		}
 		//橋を戻す条件左右
-		if(syokudaiMon1_hasiModosu) {
+		if(SM_1_hasiModosu) {
 			Debug.Log("modosu");
 			if(gaikotuHonoo_hasi_Right_GO.transform.localPosition.z < -670.2f            ) {
 				gaikotuHonoo_hasi_Right_GO.transform.localPosition += new Vector3(0,0,8*Time.deltaTime);
@@ -530,7 +530,7 @@ public class gaikotuFireScript : MonoBehaviour {
 		}
 
 		//扉を開ける条件
-		if (syokudaiMon2_Tenka_zumi && syokudaiMon3_Tenka_zumi) {
+		if (SM2_Tenka_zumi && SM3_Tenka_zumi) {
 			if(gaikotuHonoo_tobira_GO.transform.localPosition.y < 17) {
 				gaikotuHonoo_tobira_GO.transform.localPosition += new Vector3(0,12*Time.deltaTime,0);
 			}
