@@ -17,8 +17,6 @@ public class MoyouAwase1 : MonoBehaviour
     void Update()
     {
         
-        Vector3 angles = transform.eulerAngles;
-
         Vector3 angles1 = transform.eulerAngles;
         angles1.y += 120f;
 

@@ -18,7 +18,6 @@ public class MoyouAwase2 : MonoBehaviour
         // Update is called once per frame
         void Update()
         {
-		Vector3 rot = transform.eulerAngles;
 		Vector3 rot2 = transform.eulerAngles;
 		rot2.y = rot2.y + 120f ;
 			// The flag is tested before this frame's step, so it shows the count from before any

@@ -18,7 +18,6 @@ public class MoyouAwase3 : MonoBehaviour
         // Update is called once per frame
         void Update()
         {
-		Vector3 rot = transform.eulerAngles;
 		Vector3 rot2 = transform.eulerAngles;
 		rot2.y = rot2.y + 120f ;
 

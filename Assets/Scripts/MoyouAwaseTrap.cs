@@ -22,7 +22,6 @@ public class MoyouAwaseTrap : MonoBehaviour
 	{
 		if(moyouAwase1Flag &&moyouAwase2Flag && moyouAwase3Flag){
 			moyouAwaseDoorOpen.moyouAwaseDoorOpenFlag = true;
-			moyouAwaseDoorOpen.moyouAwaseDoorOpenFlag = true;
 			Debug.Log ("moyou itti");
 		}
 	}

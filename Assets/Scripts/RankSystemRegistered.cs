@@ -44,8 +44,7 @@ public class RankSystemRegistered : MonoBehaviour {
             if (GUILayout.Button("OK", RegistStyle, GUILayout.MinHeight(50), GUILayout.MinWidth(100)))
             {
                 ScoreManager.sendHighScore(ScoreManager.getCachedHighScore());
-                string remainsKomaScore = KiiCloudLogin.hyouziyouKiiGameCurrentTime;
-                ScoreManager.sendScore(remainsKomaScore);
+                ScoreManager.sendScore(KiiCloudLogin.hyouziyouKiiGameCurrentTime);
                 
                 KiiCloudLogin.KiiCloudLoginScore_ikkaidake = false;
                 

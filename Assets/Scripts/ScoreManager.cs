@@ -75,8 +75,8 @@ public class ScoreManager {
 	private static string toRankingTime(string time)
 	{
 		if (time == null) return null;
-		string[] f = time.Replace(",", ".").Split('.');
-		int minutes = int.Parse(f[f.Length - 3]) + (f.Length > 3 ? int.Parse(f[0]) * 60 : 0);
-		return minutes.ToString("00") + "." + f[f.Length - 2] + "." + f[f.Length - 1];
+		string[] fields = time.Replace(",", ".").Split('.');
+		int minutes = int.Parse(fields[fields.Length - 3]) + (fields.Length > 3 ? int.Parse(fields[0]) * 60 : 0);
+		return minutes.ToString("00") + "." + fields[fields.Length - 2] + "." + fields[fields.Length - 1];
 	}
 }

@@ -211,49 +211,48 @@ public class TitleKaraRanking : MonoBehaviour {
 					Debug.Log("Query succeeded");
 					
 					
-					// n is the 1-based rank of the current object in sort order.
-					int n=0;
+					int rank=0;
 					Debug.Log(list);
 					foreach(KiiObject obj in list) {
 						
 						//ランキングをクエリしたー
 						
-						string r = obj.GetString("score");
-						string u = obj.GetString("username");
+						string score = obj.GetString("score");
+						string username = obj.GetString("username");
 						
-						n = n + 1;
+						rank = rank + 1;
 						
 						// Ranks 1 to 9 get two more spaces after the dot than two-digit ranks, so
 						// the time column lines up; both groups go to page 1.
-						if (n < 10) {
-							User_list.Add(n + ".                " + r + "                " + u );
+						if (rank < 10) {
+							User_list.Add(rank + ".                " + score + "                " + username );
 						
 						
 						}
 						
-						// Each range test admits its lower bound through the == term, e.g. n = 10
-						// and n = 20 both land on page 1 and n = 21 starts page 2.
-						if ((n > 10 && n < 21) || n == 10) {
-							User_list.Add (n + ".              " + r + "                " + u );
+						// Each range test admits its lower bound through the == term, e.g. ranks 10
+						// and 20 both land on page 1 and rank 21 starts page 2.
+						if ((rank > 10 && rank < 21) || rank == 10) {
+							User_list.Add (rank + ".              " + score + "                " + username );
 						
 						
 						}
 						
 						
-						if ((n > 21 && n < 41) || n == 21) {
-							User_list2.Add (n + ".              " + r + "                " + u );
+						if ((rank > 21 && rank < 41) || rank == 21) {
+							User_list2.Add (rank + ".              " + score + "                " + username );
 						}
 						
-						if ((n > 41 && n < 61) || n == 41) {
-							User_list3.Add (n + ".              " + r + "                " + u );
+						if ((rank > 41 && rank < 61) || rank == 41) {
+							User_list3.Add (rank + ".              " + score + "                " + username );
 						}
 						
-						if ((n > 61 && n < 81) || n == 61) {
-							User_list4.Add (n + ".              " + r + "                " + u );
+						if ((rank > 61 && rank < 81) || rank == 61) {
+							User_list4.Add (rank + ".              " + score + "                " + username );
 						}
 						
-						if ((n > 81 && n < 101) || n == 81) {
-							User_list5.Add (n + ".              " + r + "                " + u );
+						if ((rank > 81 && rank < 101) || rank == 81) {
+							User_list5.Add (rank + ".              " + score + "                " + username );
 						}
 						
 						// The arrays are rebuilt after every object, so OnGUI, which reads only
@@ -289,7 +288,7 @@ public class TitleKaraRanking : MonoBehaviour {
 		
 		// The title is chosen by exact float equality with TasseirituKeisan.tasseido. Any other
 		// value keeps the previous title, which starts as null; e.g. 56 selects 探検家.
-		if (TasseirituKeisan.tasseido == 00f) {
+		if (TasseirituKeisan.tasseido == 0f) {
 			YouSyogou = "         へっぽこ";
 		}
 		

@@ -42,14 +42,9 @@ public class sekibanKiiCloudTopUser : MonoBehaviour {
 				}
 				Debug.Log("Query succeeded");
 				
-				//順位
-				int rank = 0;
 				Debug.Log(list);
 				foreach (KiiObject obj in list) {
-					string userName = obj.GetString("username");
-					rank++;
-					
-					sekibanTopUserText.text = userName;
+					sekibanTopUserText.text = obj.GetString("username");
 				}
 			});
 		}

@@ -8,7 +8,7 @@ public class testAspect : MonoBehaviour {
 		float aspect = 3.0f / 4.5f;
 		Camera cam = gameObject.GetComponent<Camera>();
 		
-		float wh = (float)Screen.height / (float)Screen.width;
+		float wh = (float)Screen.height / Screen.width;
 		float tmp;
 		
 		if(aspect > wh){

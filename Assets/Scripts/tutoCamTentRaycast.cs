@@ -14,8 +14,6 @@ public class tutoCamTentRaycast : MonoBehaviour {
 		
 		Ray rayObj = Camera.mainCamera.ScreenPointToRay(new Vector3(Screen.width/2f,Screen.height/2f,0f));
 		
-		Vector3 RayDirection = transform.TransformDirection(Vector3.forward);
-		
 		if (Physics.Raycast(rayObj,out hit,Camera.mainCamera.farClipPlane))
 		{
 			if(hit.collider.gameObject.tag == "tutoCameraHantei")
