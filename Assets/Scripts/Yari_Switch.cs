@@ -10,7 +10,7 @@ public class Yari_Switch : MonoBehaviour {
 	public const int SPEED = 1;//扉があがるスピード
 	public const int SPEED2 = 10;
 
-	private GameObject Open_Tobira;
+	private GameObject Yari_Door;
 	private GameObject Des_Switch;
 
 	public static bool Open_tobira = false;//スイッチを押すと開く処理
@@ -24,7 +24,7 @@ public class Yari_Switch : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		Open_Tobira = GameObject.Find ("Yari_Door");
+		Yari_Door = GameObject.Find ("Yari_Door");
 		Des_Switch = GameObject.Find ("Yari_Switch_Tri");
 		Open_tobira = false;
 	
@@ -48,22 +48,22 @@ public class Yari_Switch : MonoBehaviour {
 			Yari_Out.Yari_oto1 = true;
 
 			Destroy (Des_Switch, 5);
-			Destroy (Open_Tobira, 5);
+			Destroy (Yari_Door, 5);
 		}
 	}
 		
 	void Update () {
 
-		if (Open_tobira && Open_Tobira) {
+		if (Open_tobira && Yari_Door) {
 
-			Open_Tobira.transform.Translate(Vector3.forward *SPEED *Time.deltaTime);
+			Yari_Door.transform.Translate(Vector3.forward *SPEED *Time.deltaTime);
 			Des_Switch.transform.Translate(Vector3.back *SPEED2* Time.deltaTime);
 
 		}
 		
 		if (oto_naru) {
 			
-			Open_Tobira.audio.PlayOneShot(Yari_Door_Mu);
+			Yari_Door.audio.PlayOneShot(Yari_Door_Mu);
 			
 			oto_naru = false;
 		}
